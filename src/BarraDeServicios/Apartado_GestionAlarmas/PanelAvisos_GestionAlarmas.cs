@@ -1,0 +1,8 @@
+namespace Modulo_Avisos.Apartado_GestionAlarmas
+{
+    enum TipoGrid
+    {
+        Pendientes,
+        Creadas
+    }
+}

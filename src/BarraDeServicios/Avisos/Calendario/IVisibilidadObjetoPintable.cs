@@ -1,0 +1,9 @@
+using Modulo_Avisos.Clases.ObjetoPintable;
+
+namespace Modulo_Avisos.Interfaces
+{
+    public interface IVisibilidadObjetoPintable
+    {
+        bool GetVisibilidadObjetoPintable(TipoObjetoPintable tipo);
+    }
+}
