@@ -1,5 +1,3 @@
-using BD;
-using Host;
 using System.Linq;
 using System.Windows.Forms;
 using Xunit;
@@ -11,9 +9,9 @@ namespace Modulo_Avisos.Tests
         [Fact]
         public void ElHostIniciaSesionYMuestraLaSeccionDelModulo()
         {
-            BDDataContext.ReiniciarDatos();
-            using (var principal = new FPrincipal("laura"))
+            using (var entorno = new Entorno())
             {
+                var principal = entorno.Principal;
                 Assert.Equal(2001, principal.Sesion.IDTrabajador);
                 Assert.False(principal.Sesion.EsUsuarioAdministrador);
                 Assert.False(string.IsNullOrEmpty(Properties.Resources.Seccion_PuestoControl_Nombre));

@@ -12,9 +12,7 @@ using System.Linq;
 
 using BD;
 using PAComun;
-using PGNucleo.Controles_PGDataGridView;
 using PAComun.SistemaAvisos;
-using PGNucleo.Ventanas_Atributos;
 using PGNucleo.Controles;
 using PAComun.Clases.NewSistemaCodificaciones.Presencia;
 using Modulo_Avisos.Clases;
@@ -22,8 +20,6 @@ using PAComun.Clases.Areas.Servicios.Servicio_AlarmasResidenciales;
 using PAComun.Clases.Areas.Servicios.Servicio_AlarmasResidenciales.ConfiguracionServicio;
 using PAComun.Clases.Areas.Servicios.Servicio_AlarmasResidenciales.Enum;
 using Modulo_GestionClientes;
-using BD.Servicios;
-using Modulo_Avisos.Autenticaciones;
 
 namespace Modulo_Avisos
 {

@@ -15,16 +15,13 @@ using System.IO;
 using System.Media;
 using PAComun.ServicioVoz;
 using PAComun;
-using Eventos;
 using PGNucleo.Clases.Areas.PGSesion;
 using System.Drawing;
 using PAComun.Zonas;
 using PGNucleo.Controles;
-using PAComun.Zonas.Areas.Disco_Duro;
 using System.Net.NetworkInformation;
 using PAComun.ServicioTelefonia;
 using Modulo_Avisos.Properties;
-using Modulo_Avisos.Apartado_ConfigurarTipoAccion;
 using BD;
 
 namespace Modulo_Avisos

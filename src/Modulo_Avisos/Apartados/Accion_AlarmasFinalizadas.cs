@@ -1,8 +1,5 @@
 using BD;
 using Modulo_GestionTrabajadores;
-using PAComun.Clases.AccionesPermisosLista;
-using PAComun.PGNavegadorComun;
-using PAComun.PreferenciasCliente;
 using PGNucleo;
 using PGNucleo.Clases.Areas.PGBuscador;
 using System.Drawing;

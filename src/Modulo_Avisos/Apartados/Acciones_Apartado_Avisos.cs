@@ -4,7 +4,6 @@ using Modulo_GestionClientes;
 using PAComun.Clases.Areas.NewSistemaCodificaciones.Eventos;
 using System.Drawing;
 using Modulo_GestionTrabajadores;
-using Modulo_GestionTrabajadores.Preferencias;
 
 
 namespace Modulo_Avisos

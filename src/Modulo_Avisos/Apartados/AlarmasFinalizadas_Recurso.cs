@@ -1,7 +1,5 @@
 using BD;
 using Modulo_GestionTrabajadores;
-using PAComun.Clases.AccionesPermisosLista;
-using PAComun.PGNavegadorComun;
 using PGNucleo;
 using PGNucleo.Clases.Areas.PGBuscador;
 using System.Drawing;

@@ -2,7 +2,6 @@ using BD;
 using Modulo_Avisos.Interfaces;
 using Modulo_Avisos.Interfaces.IPermisoRealizarAccion;
 using Modulo_Avisos.Properties;
-using PAComun.Clases.NewSistemaCodificaciones.EnumsRecursos;
 using PGNucleo;
 using System;
 using System.Collections.Generic;

@@ -1,5 +1,5 @@
 using ComponentFactory.Krypton.Toolkit;
-using FMonitorAsistencial;
+using static Modulo_Avisos.FMonitorAsistencial;
 using PAComun.Clases.NewSistemaCodificaciones.MotivosCodificacion;
 using PAComun.SistemaAvisos;
 using PGNucleo;

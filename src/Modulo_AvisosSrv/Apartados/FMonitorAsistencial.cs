@@ -1,9 +1,6 @@
 using BD;
 using Modulo_Avisos.Properties;
 using PAComun;
-using PAComun.Contenedores;
-using PAComun.Contenedores.Comunes;
-using PAComun.Controles;
 using PAComun.SistemaAvisos;
 using PAComun.Zonas;
 using PGNucleo;
@@ -14,18 +11,12 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Windows.Forms;
-using Modulo_Avisos.Apartados.Zonas;
-using Modulo_GestionClientes.Apartados.Zonas;
 using Modulo_Avisos.Clases;
-using Modulo_GestionTrabajadores.Apartados.ZonasAsociadas;
-using Modulo_Avisos.Apartados.PuestosOperador;
 
 
 
 using ComponentFactory.Krypton.Toolkit;
 using ComponentFactory.Krypton.Navigator;
-using Modulo_Avisos.Apartados.Filtros;
-using PAComun.Conectividad.Servidor.BD;
 using PAComun.Clases;
 
 

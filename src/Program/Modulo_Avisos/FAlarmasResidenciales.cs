@@ -10,31 +10,17 @@ using PGNucleo;
 using PAComun.Clases.Areas.Servicios.Servicio_AlarmasResidenciales.Eventos;
 using PAComun.SistemaAvisos;
 using PGNucleo.SCN;
-using PGNucleo.SCN.CORE.Texturas;
 using PAComun.Zonas;
 using ComponentFactory.Krypton.Toolkit;
 using ComponentFactory.Krypton.Navigator;
 using System.Drawing;
 using PGNucleo.Controles;
-using PGNucleo.Controles.PGAniadirClienteZona;
-using PGNucleo.Controles.PGDialogoSeleccionarClienteZona;
-using Modulo_Avisos.InformesViews;
 using Modulo_Avisos.Clases.RecordatorioAlarmasPendientes;
-using Modulo_GestionTrabajadores.VarasProfundidad;
-using Modulo_GestionTrabajadores.DialogosEditarTrabajador;
-using PAComun.Clases.CarpetasProyecto;
-using PAComun.Clases.CarpetasProyecto.TablasDirectas;
-using PGNucleo.Controles.EditorTiempoProgramacion;
 using PGNucleo.Controles.DataGridView_Extra;
-using Modulo_Avisos.Clases.CalculadorAlarmasAsistenciales;
 using PAComun.ServicioVoz;
 using Modulo_GestionClientes;
 using Modulo_Avisos.Clases.PermisoRealizarAccion;
-using Modulo_Avisos.Clases.PermisoRealizarAccion.Motivos;
 using PGNucleo.Controles.DataGridView_Extra.PGDataGridButtonColumnEnableDisable;
-using Modulo_Avisos.Clases.CodificadorAvisos;
-using PAComun.Clases.AlarmasResidenciales;
-using Modulo_Avisos.Interfaces.ValorMenuRapido;
 
 namespace Modulo_Avisos
 {

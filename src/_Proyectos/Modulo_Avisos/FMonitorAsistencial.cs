@@ -4,13 +4,9 @@ using PGNucleo;
 using BD;
 using ComponentFactory.Krypton.Toolkit;
 using System.Data.Linq;
-using PGNucleo.Ayudas;
 using System.Drawing.Drawing2D;
 using Modulo_Avisos.Properties;
-using PGNucleo.Seguridad;
 using Modulo_Avisos.Clases;
-using PGNucleo.PopupNotifier;
-using PGNucleo.SplashScreen;
 using Modulo_GestionTrabajadores;
 using Modulo_GestionClientes;
 namespace Modulo_Avisos

@@ -1,4 +1,4 @@
-using Modulo_Avisos.Clases.ObjetoPintable;
+using static Modulo_Avisos.Clases.ObjetoPintable;
 
 namespace Modulo_Avisos.Interfaces
 {

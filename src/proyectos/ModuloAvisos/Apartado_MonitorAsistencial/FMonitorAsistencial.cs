@@ -2,14 +2,9 @@ using PGNucleo;
 using PGNucleo.SCN;
 using PGNucleo.Controles;
 using PGNucleo.Controles.DataGridView_Extra.PGDataGridButtonColumnEnableDisable;
-using PGNucleo.Controles.DataGridView_Extra.PGDataGridImageColumnMultirow;
-using PGNucleo.Controles.Documentacion;
-using PGNucleo.Datos_y_Formato;
-using PGNucleo.PGVentana;
 
 using PAComun;
 using PAComun.SistemaAvisos;
-using PAComun.ConsultasAvisos;
 
 using PAComun.Zonas;
 
