@@ -12,7 +12,7 @@ namespace Modulo_Avisos.Clases
             _VisibilidadObjetoPintable = new Dictionary<ObjetoPintable.TipoObjetoPintable, bool>();
             foreach (var tipo in Enum.GetValues(typeof(ObjetoPintable.TipoObjetoPintable)))
             {
-                if ((ObjetoPintable.TipoObjetoPintable)tipo == ObjetoPintable.TipoObjetoPintable.AVISO)
+                if ((ObjetoPintable.TipoObjetoPintable)tipo != ObjetoPintable.TipoObjetoPintable.Presencia)
                 {
                     _VisibilidadObjetoPintable[(ObjetoPintable.TipoObjetoPintable)tipo] = true;
                 }
