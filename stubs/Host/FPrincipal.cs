@@ -2,6 +2,7 @@
 // module assembly, asks the licence stand-in before opening anything of a module that requires a licence, and is the container
 // (PGIContenedorCliente) of the windows it opens: session, events to the server and back to the windows, the one-minute timer.
 using BD;
+using PAComun.ServicioAlarmas;
 using PGNucleo;
 using PGNucleo.Clases.Areas.PGBuscador;
 using PGNucleo.Clases.Areas.PGSesion;
@@ -29,16 +30,28 @@ namespace Host
         /// <summary>Receives every event that a window sends to the alarm server.</summary>
         public Action<PGEvento> Servidor { get; set; }
 
+        public ServidorAvisos ServidorAvisos { get; }
+
+        public Dispositivos Dispositivos { get; }
+
         public FPrincipal(string usuario)
         {
             PGFContenedorCliente.IContenedorCliente = this;
+            CreateHandle();
+            ServidorAvisos = new ServidorAvisos(EntregarEvento);
+            Servidor = ServidorAvisos.Recibir;
+            Dispositivos = new Dispositivos(ServidorAvisos, EntregarEvento);
             Sesion = IniciarSesion(usuario);
             Text = "PGNucleo - " + usuario;
             Size = new Size(640, 480);
             Controls.Add(_Arbol);
             CargarModulos(Assembly.Load("Modulo_Avisos"));
             _Arbol.NodeMouseDoubleClick += (s, e) => Abrir(e.Node.Tag);
-            _Timer1m.Tick += (s, e) => EntregarEvento(new PGEvento_Timer1m());
+            _Timer1m.Tick += (s, e) =>
+            {
+                EntregarEvento(new PGEvento_Timer1m());
+                ServidorAvisos.Recibir(new PGEvento_Timer1m());
+            };
             _Timer1m.Start();
         }
 
@@ -164,19 +177,15 @@ namespace Host
             Servidor?.Invoke(evento);
         }
 
-        /// <summary>Delivers a server event to the open windows that receive its type, on the UI thread.</summary>
+        /// <summary>Delivers a server event to the open windows that receive its type, later on the UI thread, as the network would.</summary>
         public void EntregarEvento(PGEvento evento)
         {
-            Action entregar = () =>
+            BeginInvoke(new Action(() =>
             {
                 foreach (var receptor in Application.OpenForms.OfType<PGIReceptorEventos>().ToList())
                     if (receptor.ClasesEventoRecepcion.Any(t => t.IsInstanceOfType(evento)))
                         receptor.ProcesarEvento(evento);
-            };
-            if (InvokeRequired)
-                BeginInvoke(entregar);
-            else
-                entregar();
+            }));
         }
 
         public Image CrearIconoCompuesto(Image imagen, PGTipoIcono tipo, Size tamaño)
