@@ -75,7 +75,7 @@ namespace PGNucleo
             _Textos.Clear();
             foreach (PGCampoBusqueda campo in config.CamposBusqueda)
             {
-                _PanelCampos.Controls.Add(new Label { Text = campo.Titulo + (campo.Obligatorio ? " *" : ""), AutoSize = true, Margin = new Padding(6, 6, 0, 0) });
+                _PanelCampos.Controls.Add(new Label { Text = (campo.Titulo ?? campo.Campo) + (campo.Obligatorio ? " *" : ""), AutoSize = true, Margin = new Padding(6, 6, 0, 0) });
                 TextBox texto = new TextBox { Width = 140 };
                 _Ayuda.SetToolTip(texto, campo.TextoAyuda);
                 _Textos.Add(campo, texto);

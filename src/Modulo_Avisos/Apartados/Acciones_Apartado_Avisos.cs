@@ -95,7 +95,7 @@ namespace Modulo_Avisos
                         null,
                         null,
                         SBA_TipoActor.EnumTipoSistema.cliente,
-                        idEntidad));
+                        idEntidad, null));
                     visor.EjecutarBusqueda();
                     visor.ShowDialog();
                 }
