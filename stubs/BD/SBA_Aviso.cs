@@ -1,4 +1,4 @@
-// Stand-in for BD's SBA_Aviso row: an aviso (message, task or alarm) as the alarm server stores it; destinations and programme kept as XML.
+// Stand-in for BD's SBA_Aviso row: an aviso (message, task or alarm) as the alarm server stores it; destinations, programme and motive values kept as XML.
 using System;
 using System.Collections.Generic;
 using System.Data.Linq;
@@ -27,6 +27,8 @@ namespace BD
         public TimeSpan? HoraFinEsperada { get; set; }
         public string Destinos { get; set; }
         public string Programacion { get; set; }
+        // The values of the motive's parameters chosen for this aviso, by parameter ID.
+        public string ValoresMotivo { get; set; }
 
         public SBA_TipoAviso SBA_TipoAviso
         {
@@ -54,6 +56,16 @@ namespace BD
         public void EscribirProgramacion(SAProgramacionAviso programacion)
         {
             Programacion = SerializadorXml.Escribir(programacion, typeof(SAProgramacionAviso));
+        }
+
+        public Dictionary<int, string> LeerValoresMotivo()
+        {
+            return (Dictionary<int, string>)SerializadorXml.Leer(ValoresMotivo, typeof(Dictionary<int, string>)) ?? new Dictionary<int, string>();
+        }
+
+        public void EscribirValoresMotivo(Dictionary<int, string> valores)
+        {
+            ValoresMotivo = SerializadorXml.Escribir(valores, typeof(Dictionary<int, string>));
         }
     }
 }

@@ -13,7 +13,17 @@ namespace PGNucleo
     {
         public static Func<Form, DialogResult> MostrarModal = f => f.ShowDialog();
 
+        // Several rows may be chosen; BuscarDataRowModal returns one.
         public static List<DataRow> BuscarDataRowsModal(PGConfigBuscador config)
+        {
+            bool multiple = config.PermitirSeleccionMultiple;
+            config.PermitirSeleccionMultiple = true;
+            List<DataRow> filas = Buscar(config);
+            config.PermitirSeleccionMultiple = multiple;
+            return filas;
+        }
+
+        private static List<DataRow> Buscar(PGConfigBuscador config)
         {
             using (PGVentanaBuscador ventana = new PGVentanaBuscador(true))
             {
@@ -36,7 +46,7 @@ namespace PGNucleo
         {
             bool multiple = config.PermitirSeleccionMultiple;
             config.PermitirSeleccionMultiple = false;
-            List<DataRow> filas = BuscarDataRowsModal(config);
+            List<DataRow> filas = Buscar(config);
             config.PermitirSeleccionMultiple = multiple;
             return filas?.FirstOrDefault();
         }

@@ -77,6 +77,8 @@ namespace PAComun.SistemaAvisos
                 BDDataContext contexto = dc ?? new BDDataContext();
                 SBA_TipoMotivoAccion bdMotivo = contexto.SBA_TipoMotivoAccions.FirstOrDefault(m => m.ID == aviso.IDTipoMotivoAccion.Value);
                 motivo = bdMotivo == null ? null : SAMotivoCodificacion.DeBD(bdMotivo);
+                Dictionary<int, string> valores = aviso.LeerValoresMotivo();
+                motivo?.ListaParametros.Where(p => valores.ContainsKey(p.ID)).ToList().ForEach(p => p.ValorSerializable = valores[p.ID]);
                 if (dc == null)
                     contexto.Dispose();
             }
@@ -119,6 +121,7 @@ namespace PAComun.SistemaAvisos
             aviso.IDZona = IDZona;
             aviso.IDTerminal = IDTerminal;
             aviso.IDTipoMotivoAccion = Motivo?.ID;
+            aviso.EscribirValoresMotivo(Motivo?.ListaParametros.ToDictionary(p => p.ID, p => p.ValorSerializable));
             aviso.TipoAsignacion = (int)TipoAsignacion;
             aviso.HoraFinEsperada = HoraFinEsperada;
             aviso.EscribirProgramacion(Programacion);
