@@ -194,9 +194,19 @@ namespace Host
             return AppDomain.CurrentDomain.GetAssemblies().SelectMany(a => a.GetTypes()).First(t => t.Name == nombre);
         }
 
+        // Only residents (Entidad_Cliente) are searched for: a search over their names; the ID of the row chosen.
         public int? BuscarEntidadModal(Type claseEntidad)
         {
-            return null;
+            using (var dc = new BDDataContext())
+            {
+                var config = new PGConfigBuscadorDataTable(BDDataContext.LINQToDataTable("Clientes", dc.CLI_Clientes.ToList().Select(c => new { ID = c.IDPersona, Nombre = c.PAC_Persona.NombreCompleto })))
+                {
+                    Titulo = claseEntidad.Name, CampoID = "ID", CampoOrden = "Nombre", BuscarAlIniciar = true
+                };
+                config.CamposResultado.Add(new PGCampoResultado("Nombre", "Nombre"));
+                config.CamposBusqueda.Add(new PGCampoBusqueda_Cadena("Nombre", "Nombre"));
+                return (int?)PGBuscador.BuscarDataRowModal(config)?["ID"];
+            }
         }
 
         protected override void OnFormClosed(FormClosedEventArgs e)

@@ -23,5 +23,12 @@ namespace ComponentFactory.Krypton.Toolkit
         public void EndInit()
         {
         }
+
+        // Mono leaves the layout that the designer suspended undone until the next resize.
+        protected override void OnHandleCreated(System.EventArgs e)
+        {
+            base.OnHandleCreated(e);
+            PerformLayout();
+        }
     }
 }
