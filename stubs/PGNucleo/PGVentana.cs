@@ -65,7 +65,36 @@ namespace PGNucleo
             public KryptonPanel Panel { get; set; }
             public int NumPanel { get; set; }
             public bool IncluirTituloEnDescripcion { get; set; }
-            public bool SoloLectura { get; set; }
+            private bool _SoloLectura;
+
+            // A read-only category locks the management panels it holds.
+            public bool SoloLectura
+            {
+                get { return _SoloLectura; }
+                set
+                {
+                    _SoloLectura = value;
+                    if (Panel != null)
+                    {
+                        PonerSoloLectura(Panel, value);
+                    }
+                }
+            }
+
+            private static void PonerSoloLectura(Control control, bool valor)
+            {
+                foreach (Control hijo in control.Controls)
+                {
+                    if (hijo is PGControlPanelGestion panel)
+                    {
+                        panel.SoloLectura = valor;
+                    }
+                    else
+                    {
+                        PonerSoloLectura(hijo, valor);
+                    }
+                }
+            }
             public bool Visible { get; set; } = true;
         }
     }

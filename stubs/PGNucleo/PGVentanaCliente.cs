@@ -1,6 +1,8 @@
 // Stand-in for PGNucleo's PGVentanaCliente (host framework): a module's screen inside the host; it shows TextoEspecial as a banner.
+// Its categories use the panels PanelCategoria1..5.
 using System.Drawing;
 using System.Windows.Forms;
+using ComponentFactory.Krypton.Toolkit;
 
 namespace PGNucleo
 {
@@ -14,6 +16,12 @@ namespace PGNucleo
         }
 
         public bool SoloLectura { get; set; }
+
+        public KryptonPanel PanelCategoria1 { get; } = new KryptonPanel();
+        public KryptonPanel PanelCategoria2 { get; } = new KryptonPanel();
+        public KryptonPanel PanelCategoria3 { get; } = new KryptonPanel();
+        public KryptonPanel PanelCategoria4 { get; } = new KryptonPanel();
+        public KryptonPanel PanelCategoria5 { get; } = new KryptonPanel();
 
         public string TextoEspecial
         {

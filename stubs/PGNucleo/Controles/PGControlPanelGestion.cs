@@ -22,6 +22,7 @@ namespace PGNucleo
         public event Delegate_BotonPulsado BotonEliminarPulsado;
         public event Delegate_BotonPulsado BotonSubirPulsado;
         public event Delegate_BotonPulsado BotonBajarPulsado;
+        public event Delegate_BotonPulsado BotonExtra1Pulsado;
 
         public PGControlPanelGestion()
         {
@@ -32,6 +33,7 @@ namespace PGNucleo
             _botones[Eliminar].Click += (s, e) => BotonEliminarPulsado?.Invoke(this);
             _botones[Subir].Click += (s, e) => BotonSubirPulsado?.Invoke(this);
             _botones[Bajar].Click += (s, e) => BotonBajarPulsado?.Invoke(this);
+            _botones[Extra1].Click += (s, e) => BotonExtra1Pulsado?.Invoke(this);
             _barra.Controls.Add(_imagen);
             _barra.Controls.AddRange(_botones);
             Controls.Add(_barra);

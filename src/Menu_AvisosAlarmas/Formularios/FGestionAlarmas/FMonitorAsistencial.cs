@@ -11,7 +11,7 @@ using PGNucleo.Controles;
 using BD;
 using PGNucleo.Clases.Areas.PGSesion;
 using PAComun.SistemaAvisos;
-using PAComun.Clases.Areas.SistemaAvisos.Clases;
+using SAProgramacionAviso = PAComun.Clases.Areas.SistemaAvisos.Clases.SAProgramacionAviso;
 using Modulo_Avisos.Clases;
 using PAComun.Clases.NewSistemaCodificaciones.Presencia;
 using Modulo_Avisos.Ventanas;
@@ -209,7 +209,7 @@ namespace Modulo_Avisos
 
         private void _PanelPlanificador_BotonNuevoPulsado(object sender)
         {
-            NuevoAviso();
+            NuevoAviso(null);
         }
 
         /// <summary>
@@ -269,9 +269,9 @@ namespace Modulo_Avisos
                         title,
                         description,
                         BD.SBA_TipoAviso.EnumTipoSistema.Tarea,
-                        tipoOrigen: null, idOrigen: null, tipoDestino: null, idDestino: null,
-                        tipocodificacion: null,
-                        idaviso: idaviso));
+                        tipoOrigen: null, idOrigen: null, tipoReferencia: null, idReferencia: null,
+                        idTrabajador: null,
+                        idAviso: idaviso));
 
                     visor.EjecutarBusqueda();
 
