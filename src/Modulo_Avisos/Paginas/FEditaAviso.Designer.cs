@@ -354,6 +354,7 @@ namespace Modulo_Avisos
             this._HGClienteZona.HeaderVisibleSecondary = false;
             resources.ApplyResources(this._HGClienteZona, "_HGClienteZona");
             this._HGClienteZona.Name = "_HGClienteZona";
+            this._HGClienteZona.KryptonContextMenu = this._MenuReferencias;
             // 
             // _HGClienteZona.Panel
             // 
@@ -413,6 +414,7 @@ namespace Modulo_Avisos
             // 
             resources.ApplyResources(this.buttonSpecHeaderGroup1, "buttonSpecHeaderGroup1");
             this.buttonSpecHeaderGroup1.ToolTipStyle = ComponentFactory.Krypton.Toolkit.LabelStyle.ToolTip;
+            this.buttonSpecHeaderGroup1.KryptonContextMenu = this._MenuDestinos;
             this.buttonSpecHeaderGroup1.UniqueName = "2EE467B5BBEE4A012EE467B5BBEE4A01";
             // 
             // _LBDestinos

@@ -336,6 +336,7 @@ namespace Modulo_Avisos
             _Aviso.HoraFinEsperada = _GCPropiedades["HoraFinEsperada"].Valor != null
                 ? ((DateTime)_GCPropiedades["HoraFinEsperada"].Valor).TimeOfDay
                 : (TimeSpan?)null;
+            _Aviso.Destinos = _BDActoresDestino.Select(a => SAActorAviso.De((SATipoActor)a.IDTipoActor, a.IDActor)).ToList();
 
             // Programacion
             if (_TabProgramacion.SelectedPage == _PagFechasEspecificas) {
@@ -415,7 +416,7 @@ namespace Modulo_Avisos
             if (e.KeyCode == Keys.Delete || e.KeyCode == Keys.Back) {
                 List<object> aEliminar = new List<object>();
                 foreach (object o in _LBDestinos.SelectedItems) {
-                    _BDActoresDestino.RemoveAll(a => a.NombreCompuesto == o.ToString());
+                    _BDActoresDestino.RemoveAll(a => a.Nombre == o.ToString());
                     aEliminar.Add(o);
                     }
                 foreach (object o in aEliminar) {
@@ -484,6 +485,7 @@ namespace Modulo_Avisos
 
             FParametrosMotivos motivos = new FParametrosMotivos();
             motivos.MotivoSeleccionado = _Aviso.Motivo;
+            motivos.IdTipoTrabajador = (int?)_Aviso.Motivo?.QuienLoTieneAsignado.FirstOrDefault(x => x.Value.Tareas).Key;
 
             PGDialogoModal d = new PGDialogoModal();
             d.OnAceptar += FParametrosMotivos_OnAceptar;

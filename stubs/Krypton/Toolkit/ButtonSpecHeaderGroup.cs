@@ -32,6 +32,7 @@ namespace ComponentFactory.Krypton.Toolkit
         public object Owner { get; set; }
         public string UniqueName { get; set; }
         public LabelStyle ToolTipStyle { get; set; }
+        public KryptonContextMenu KryptonContextMenu { get; set; }
 
         public string Text
         {
@@ -80,6 +81,7 @@ namespace ComponentFactory.Krypton.Toolkit
                 Checked = _Checked == ButtonCheckState.Checked ? ButtonCheckState.Unchecked : ButtonCheckState.Checked;
             }
             Click?.Invoke(this, EventArgs.Empty);
+            KryptonContextMenu?.Show(this, Boton.PointToScreen(new Point(0, Boton.Height)));
         }
 
         protected override void Dispose(bool disposing)

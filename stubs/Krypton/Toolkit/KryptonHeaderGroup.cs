@@ -19,6 +19,7 @@ namespace ComponentFactory.Krypton.Toolkit
             Controls.Add(Panel);
             Controls.Add(_CabeceraSecundaria);
             Controls.Add(_CabeceraPrimaria);
+            _CabeceraPrimaria.MouseUp += (s, e) => OnMouseUp(e);
         }
 
         public KryptonGroupPanel Panel { get; } = new KryptonGroupPanel();
@@ -30,11 +31,22 @@ namespace ComponentFactory.Krypton.Toolkit
         public PaletteBorderStyle GroupBorderStyle { get; set; }
         public bool AllowButtonSpecToolTips { get; set; }
         public bool AutoCollapseArrow { get; set; }
+        public KryptonContextMenu KryptonContextMenu { get; set; }
 
         public bool HeaderVisibleSecondary
         {
             get { return _HeaderVisibleSecondary; }
             set { _HeaderVisibleSecondary = value; _CabeceraSecundaria.Visible = value; }
+        }
+
+        // A right click on the group or its header shows its context menu.
+        protected override void OnMouseUp(MouseEventArgs e)
+        {
+            base.OnMouseUp(e);
+            if (e.Button == MouseButtons.Right)
+            {
+                KryptonContextMenu?.Show(this, Cursor.Position);
+            }
         }
 
         internal void ColocarBoton(ButtonSpecHeaderGroup spec)

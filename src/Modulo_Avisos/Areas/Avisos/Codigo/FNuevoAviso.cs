@@ -89,7 +89,7 @@ namespace Modulo_Avisos
             using (BDDataContext context = new BDDataContext())
             {
                 _TiposTrabajador = context.SBA_TipoTrabajadors.Select(x => new ParCombo(x.Nombre, x.ID)).ToList();
-                _ETipoTrab.Text = _TiposTrabajador.FirstOrDefault(x => (int)x.Valor == _IdTipoTrabajador).Texto;
+                _ETipoTrab.Text = _TiposTrabajador.FirstOrDefault(x => (int)x.Valor == _IdTipoTrabajador)?.Texto;
 
                 //Cargamos las zonas
                 _BDZonas = context.PLA_Zonas.ToList();
@@ -219,7 +219,7 @@ namespace Modulo_Avisos
         private void mItemCliente_Click(object sender, EventArgs e)
         {
             List<ItemResultado> actores = BuscadorClientesReferencia.BuscarClientesReferencia(DC, true);
-            AñadirActoresAReferencias(actores.Select(x=>x.ToVSBA_Actor()).ToList());
+            AñadirActoresAReferencias(actores?.Select(x=>x.ToVSBA_Actor()).ToList());
         }
 
         private void AñadirActoresAReferencias(List<VSBA_Actor> list)
@@ -248,13 +248,13 @@ namespace Modulo_Avisos
         void mItemGrupo_Click(object sender, EventArgs e)
         {
             List<ItemResultado> actores = BuscadorGruposTrabajadoresDestino.BuscarGruposTrabajadoresDestino(DC, true, _IdTipoTrabajador);
-            AñadirDestinos(actores.Select(x => x.ToVSBA_Actor()).ToList());
+            AñadirDestinos(actores?.Select(x => x.ToVSBA_Actor()).ToList());
         }
 
         void mItemTRabajador_Click(object sender, EventArgs e)
         {
             List<ItemResultado> actores = BuscadorTrabajadoresDestino.BuscarTrabajadoresDestino(DC, true, _IdTipoTrabajador);
-            AñadirDestinos(actores.Select(x => x.ToVSBA_Actor()).ToList());
+            AñadirDestinos(actores?.Select(x => x.ToVSBA_Actor()).ToList());
         }
 
 
@@ -470,7 +470,7 @@ namespace Modulo_Avisos
 
                 foreach (object o in _LBDestinos.SelectedItems)
                 {
-                    _BDActoresDestino.RemoveAll(a => a.NombreCompuesto == o.ToString());
+                    _BDActoresDestino.RemoveAll(a => a.Nombre == o.ToString());
                     borrar.Add(o);
                 }
 
