@@ -31,9 +31,6 @@ namespace Modulo_Avisos.Tests
 
         public DialogosAvisoTests()
         {
-            foreach (Form abierta in Application.OpenForms.Cast<Form>().ToList())
-                abierta.Dispose(); // left by earlier tests: the forms reach the container as Application.OpenForms[0]
-            _Entorno.Principal.Show();
         }
 
         public void Dispose()

@@ -3,6 +3,8 @@ using Host;
 using PGNucleo;
 using System;
 using System.Collections.Generic;
+using System.Linq;
+using System.Windows.Forms;
 
 namespace Modulo_Avisos.Tests
 {
@@ -21,6 +23,8 @@ namespace Modulo_Avisos.Tests
 
         public Entorno(string usuario = "laura")
         {
+            foreach (Form abierta in Application.OpenForms.Cast<Form>().ToList())
+                abierta.Dispose(); // left by earlier tests: the windows reach the container as Application.OpenForms[0]
             BDDataContext.ReiniciarDatos();
             PGMessageBox.Respuesta = (texto, titulo) =>
             {
@@ -28,6 +32,7 @@ namespace Modulo_Avisos.Tests
                 return RespuestaPreguntas;
             };
             Principal = new FPrincipal(usuario);
+            Principal.Show();
         }
 
         public void Dispose()
