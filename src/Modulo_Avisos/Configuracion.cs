@@ -338,7 +338,7 @@ namespace Modulo_Avisos
         {
             var motivo = new SAMotivoCodificacion();
             motivo.TipoAccion = 5;
-            var formulario = new Modulo_Avisos.Ventanas.FTipoMotivo(esTipoMotivoNuevo: true, motivoCodificacion: motivo, _DC, _ListaCodigosTelefonicos);
+            var formulario = new Modulo_Avisos.Ventanas.FTipoMotivo(esMotivoNuevo: true, motivoCodificacion: motivo, _DC, _ListaCodigosTelefonicos);
             formulario.Alarmas = formulario.Tareas = true;
 
             PGDialogoModal dialogo = new PGDialogoModal();
@@ -361,7 +361,7 @@ namespace Modulo_Avisos
             int rowIndex = _DGVMotivos.SelectedRows[0].Index;
             var motivo = _DGVMotivos.Rows[rowIndex].Tag as SAMotivoCodificacion;
 
-            var formulario = new Modulo_Avisos.Ventanas.FTipoMotivo(esTipoMotivoNuevo: false, motivoCodificacion: motivo, _DC, _ListaCodigosTelefonicos);
+            var formulario = new Modulo_Avisos.Ventanas.FTipoMotivo(esMotivoNuevo: false, motivoCodificacion: motivo, _DC, _ListaCodigosTelefonicos);
 
             PGDialogoModal dialogo = new PGDialogoModal();
             dialogo.OnAceptar += new PGDialogoModal.Delegate_General(OnAceptarNuevoTipoMotivo);

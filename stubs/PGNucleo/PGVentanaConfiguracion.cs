@@ -1,5 +1,7 @@
 // Stand-in for PGNucleo's PGVentanaConfiguracion (host framework): a configuration screen; its categories use the panels
-// PanelCategoria1..20, shown as tabs inside _PanelFondo.
+// PanelCategoria1..20, shown as tabs inside _PanelFondo. A PGIFormularioConfiguracion is loaded when it opens (Cargar,
+// EscribirDatosEnControles) and its toolbar button Guardar runs ValidarControles, LeerDatosDeControles and Guardar.
+using System;
 using System.Windows.Forms;
 using ComponentFactory.Krypton.Toolkit;
 
@@ -9,6 +11,7 @@ namespace PGNucleo
     {
         protected KryptonPanel _PanelFondo = new KryptonPanel { Dock = DockStyle.Fill };
         private readonly KryptonPanel[] _Paneles = new KryptonPanel[20];
+        private readonly ToolStrip _BarraHerramientas = new ToolStrip { Dock = DockStyle.Top };
 
         public PGVentanaConfiguracion()
         {
@@ -17,6 +20,27 @@ namespace PGNucleo
                 _Paneles[i] = new KryptonPanel();
             }
             Controls.Add(_PanelFondo);
+            _BarraHerramientas.Items.Add(new ToolStripButton("Guardar", null, (s, e) => PulsarGuardar()) { Name = "BotonGuardar" });
+            Controls.Add(_BarraHerramientas);
+        }
+
+        protected override void OnLoad(EventArgs e)
+        {
+            base.OnLoad(e);
+            if (this is PGIFormularioConfiguracion formulario)
+            {
+                formulario.Cargar();
+                formulario.EscribirDatosEnControles();
+            }
+        }
+
+        private void PulsarGuardar()
+        {
+            if (this is PGIFormularioConfiguracion formulario && formulario.ValidarControles())
+            {
+                formulario.LeerDatosDeControles();
+                formulario.Guardar();
+            }
         }
 
         protected override Control ContenedorCategorias

@@ -12,6 +12,7 @@ namespace ComponentFactory.Krypton.Navigator
     public class KryptonNavigator : TabControl, ISupportInitialize
     {
         private KryptonPage _PaginaAvisada;
+        private bool _Creando;
 
         public KryptonNavigator()
         {
@@ -50,9 +51,29 @@ namespace ComponentFactory.Krypton.Navigator
             AvisarCambioPagina();
         }
 
+        // Krypton creates the content of every page, not only the selected one's (a TabControl creates the selected page only).
+        protected override void OnCreateControl()
+        {
+            base.OnCreateControl();
+            foreach (KryptonPage pagina in Pages)
+                CrearPagina(pagina);
+        }
+
+        // A hidden TabPage can't be created: the page is selected for a moment, without telling SelectedPageChanged.
+        internal void CrearPagina(KryptonPage pagina)
+        {
+            if (!Created || pagina.Created || _Creando)
+                return;
+            _Creando = true;
+            TabPage seleccionada = SelectedTab;
+            SelectedTab = pagina;
+            SelectedTab = seleccionada;
+            _Creando = false;
+        }
+
         internal void AvisarCambioPagina()
         {
-            if (SelectedPage != _PaginaAvisada)
+            if (SelectedPage != _PaginaAvisada && !_Creando)
             {
                 _PaginaAvisada = SelectedPage;
                 SelectedPageChanged?.Invoke(this, EventArgs.Empty);
@@ -89,6 +110,7 @@ namespace ComponentFactory.Krypton.Navigator
         {
             base.InsertItem(index, item);
             _Navegador.TabPages.Insert(index, item);
+            _Navegador.CrearPagina(item);
             _Navegador.AvisarCambioPagina();
         }
 

@@ -17,6 +17,7 @@ namespace PGNucleo.Controles
 
         public PGImportarImagen()
         {
+            SetStyle(ControlStyles.SupportsTransparentBackColor, true);
             _importar.Click += (s, e) => Importar();
             Controls.Add(_imagen);
             Controls.Add(_importar);
