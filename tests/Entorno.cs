@@ -37,6 +37,7 @@ namespace Modulo_Avisos.Tests
 
         public void Dispose()
         {
+            Application.DoEvents(); // the server's answers still on their way go to this test's windows, not to the next test's
             Principal.Dispose();
             PGMessageBox.Respuesta = null;
             PGDialogoModal.Respuesta = null;

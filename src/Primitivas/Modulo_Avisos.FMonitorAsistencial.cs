@@ -429,7 +429,7 @@ namespace Modulo_Avisos
                         {
                             break;
                         }
-                        re.ActualizarPresencia(ev.PresenciaModificada, re.Zona, _DC);
+                        re.ActualizarPresencia(ev.PresenciaModificada, ObjetoPintablePresencia.GetZonaFromAviso(ev.PresenciaModificada.IdZonaActualizacion, _BDZonas), _DC);
                         ActualizarObjetoPintableEnRow(re, false, TipoGrid.Pendientes);
                         ActualizarPropiedadesObjetoPintableEnPlano();
                         break;

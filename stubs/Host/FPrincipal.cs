@@ -65,6 +65,18 @@ namespace Host
             }
         }
 
+        /// <summary>Another user signs in at this post: the session changes and the open windows are told, as the host does.</summary>
+        public void CambiarSesion(string usuario)
+        {
+            var anterior = Sesion;
+            Sesion = IniciarSesion(usuario);
+            Sesion.Apartados.AddRange(anterior.Apartados);
+            foreach (var permiso in anterior.PermisoApartado)
+                Sesion.PermisoApartado[permiso.Key] = permiso.Value;
+            foreach (var ventana in Application.OpenForms.OfType<PGVentanaCliente>().ToList())
+                ventana.OnSesionCambiada(anterior.IDUsuario, Sesion.IDUsuario);
+        }
+
         private readonly Dictionary<object, PGModulo> _ModuloDe = new Dictionary<object, PGModulo>();
 
         private void CargarModulos(Assembly ensamblado)
