@@ -97,6 +97,7 @@ namespace Modulo_Avisos
                 //Reproducir sonido
                 using (SoundPlayer player = new SoundPlayer(memoryStream))
                 {
+                    player.Load();
                     player.Play();
                     memoryStream.Close();
                 }

@@ -311,10 +311,10 @@ namespace Modulo_Avisos
             _BChkTareas.Image = PGNucleo.PGUtilidades.GenerarBitmapDeImagen(PAComun.Properties.Resources.TareaRealizada, new Size(22, 22));
             _BChkPresencias.Image = PGNucleo.PGUtilidades.GenerarBitmapDeImagen(PAComun.Properties.Resources.Enfermera, new Size(22, 22));
 
-            _BChkAlarmas.Checked = _VisibilidadTiposObjetoPintable.GetVisibilidadObjetoPintable(ObjetoPintable.TipoObjetoPintable.Alarma)? ButtonCheckState.Checked: ButtonCheckState.Unchecked;
-            _BChkTareas.Checked = _VisibilidadTiposObjetoPintable.GetVisibilidadObjetoPintable(ObjetoPintable.TipoObjetoPintable.Tarea)? ButtonCheckState.Checked: ButtonCheckState.Unchecked;
-            _BChkMensajes.Checked = _VisibilidadTiposObjetoPintable.GetVisibilidadObjetoPintable(ObjetoPintable.TipoObjetoPintable.Mensaje) ? ButtonCheckState.Checked : ButtonCheckState.Unchecked;
-            _BChkPresencias.Checked = _VisibilidadTiposObjetoPintable.GetVisibilidadObjetoPintable(ObjetoPintable.TipoObjetoPintable.Presencia) ? ButtonCheckState.Checked : ButtonCheckState.Unchecked;
+            _BChkAlarmas.Checked = _VisibilidadTiposObjetoPintable.GetVisibilidadObjetoPintable(ObjetoPintable.TipoObjetoPintable.Alarma)? ButtonCheckState.Unchecked: ButtonCheckState.Checked;
+            _BChkTareas.Checked = _VisibilidadTiposObjetoPintable.GetVisibilidadObjetoPintable(ObjetoPintable.TipoObjetoPintable.Tarea)? ButtonCheckState.Unchecked: ButtonCheckState.Checked;
+            _BChkMensajes.Checked = _VisibilidadTiposObjetoPintable.GetVisibilidadObjetoPintable(ObjetoPintable.TipoObjetoPintable.Mensaje) ? ButtonCheckState.Unchecked : ButtonCheckState.Checked;
+            _BChkPresencias.Checked = _VisibilidadTiposObjetoPintable.GetVisibilidadObjetoPintable(ObjetoPintable.TipoObjetoPintable.Presencia) ? ButtonCheckState.Unchecked : ButtonCheckState.Checked;
 
             foreach(DataGridViewRow row in _DGVListaElementos.Rows)
             {

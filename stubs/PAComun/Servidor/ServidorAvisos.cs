@@ -1,6 +1,6 @@
 // Stand-in for the alarm server (it commands terminals and phones, none of which exist here): the host's container hands it each
 // event a window sends; it does the server's part on the BD stand-in and sends its answers back through the container.
-// No voice engine is installed, so voice requests get no answer.
+// No voice engine is installed, so voice requests get no answer; a prerecorded message asked for comes as a short tone.
 using BD;
 using PAComun.Clases.Areas.Servicios.Servicio_AlarmasResidenciales.Eventos;
 using PAComun.Clases.Areas.SistemaAvisos.Eventos;
@@ -8,6 +8,7 @@ using PAComun.Clases.NewSistemaCodificaciones.CodificacionActividad;
 using PAComun.Clases.NewSistemaCodificaciones.Eventos;
 using PAComun.Clases.NewSistemaCodificaciones.Presencia;
 using PAComun.SistemaAvisos;
+using PAComun.ServicioVoz;
 using PGNucleo;
 using System;
 using System.Collections.Generic;
@@ -44,6 +45,7 @@ namespace PAComun.ServicioAlarmas
                         });
                         break;
                     case PGEvento_Timer1m _: Comprobar(dc); break;
+                    case SVPeticionMensajePregrabado e: _Responder(new SVRespuestaAudioGenerado { IDMensaje = e.IDMensaje, Audio = Tono() }); break;
                 }
             }
         }
@@ -132,6 +134,11 @@ namespace PAComun.ServicioAlarmas
                     .Select(r => new SAAccion_Realizada { IDTipoAccion = r.IDTipoAccion, Fecha = r.Fecha, DisparoAviso = Disparo(disparo),
                         Realizador = SAActorAviso.De((SATipoActor)r.IDTipoRealizador, r.IDRealizador) }).ToList()
             });
+        }
+
+        private static MensajeAudio Tono()
+        {
+            return new MensajeAudio { Muestras = Enumerable.Range(0, 2000).Select(i => (short)(8000 * Math.Sin(i * 2 * Math.PI * 880 / 8000))).ToArray() };
         }
 
         private static SADisparoAviso Disparo(SBA_DisparoAviso disparo)

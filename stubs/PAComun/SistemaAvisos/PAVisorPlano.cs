@@ -89,10 +89,10 @@ namespace PAComun.Zonas
             MostrarPlano(zona, false);
         }
 
-        // Shows the zone if it is a plan, else the plan it is drawn on; forzar draws it again when it is already shown.
+        // Shows the plan the zone is drawn on (a plan drawn on none shows itself); forzar shows the zone's own plan, drawn again.
         public void MostrarPlano(PLA_Zona zona, bool forzar)
         {
-            PLA_Zona plano = zona == null || zona.EsPlano ? zona : ZonaPlanoDeZona(zona);
+            PLA_Zona plano = zona == null || zona.EsPlano && (forzar || ZonaPlanoDeZona(zona) == null) ? zona : ZonaPlanoDeZona(zona);
             if (!forzar && plano?.ID == BDZonaPlanoActual?.ID && (plano == null || Escena.Objetos.Any()))
                 return;
             Escena.Vaciar();
