@@ -54,7 +54,10 @@ namespace Modulo_Avisos.Tests
         private static List<object> EnPlano(FMonitorAsistencial m) =>
             C<PAVisorPlano>(m, "_Visor").Escena.Objetos.SelectMany(o => o.Hijos).OfType<SCNObjeto_Alarma>().Select(o => o.Tag).ToList();
 
-        // The count the navigator shows on a zone of the floor it shows.
+        private static List<object> EnZonaDelPlano(FMonitorAsistencial m, int idZona) =>
+            C<PAVisorPlano>(m, "_Visor").Escena.Objetos.OfType<SCNObjeto_Zona>().Single(z => z.BDZona.ID == idZona).Hijos.OfType<SCNObjeto_Alarma>().Select(o => o.Tag).ToList();
+
+        // The count the navigator shows on a floor.
         private static string EnNavegador(FMonitorAsistencial m, int idZona) =>
             C<PAVisorPlano>(m, "_VisorNavegador").Escena.Objetos.OfType<SCNObjeto_Zona>().Single(z => z.BDZona.ID == idZona)
                 .Hijos.SingleOrDefault(o => o.ID == "NALARMAS")?.Hijos.OfType<SCNObjeto_Texto>().Single().TextoCompuesto.Titulo;
@@ -121,7 +124,7 @@ namespace Modulo_Avisos.Tests
                 Assert.IsType<ObjetoPintableAvisoMensaje>(Pendientes(monitor)[1]);
                 Assert.Equal(111, alarma.Zona.Valor);
                 Assert.Equal(new object[] { alarma }, EnPlano(monitor));
-                Assert.Equal("1", EnNavegador(monitor, 11));
+                Assert.Equal("1", EnNavegador(monitor, 2));
                 Assert.Equal("Acudir a la llamada", Accion(monitor, alarma));
 
                 Pulsar(monitor, alarma);
@@ -135,7 +138,7 @@ namespace Modulo_Avisos.Tests
                 Esperar();
                 Assert.DoesNotContain(alarma, Pendientes(monitor));
                 Assert.Empty(EnPlano(monitor));
-                Assert.Null(EnNavegador(monitor, 11));
+                Assert.Null(EnNavegador(monitor, 2));
                 monitor.Close();
             }
         }
@@ -302,7 +305,7 @@ namespace Modulo_Avisos.Tests
                 Esperar();
                 Assert.Equal(new object[] { presencia }, Pendientes(monitor));
                 Assert.Equal(12, presencia.Zona.Valor);
-                Assert.Equal((null, "1"), (EnNavegador(monitor, 11), EnNavegador(monitor, 12)));
+                Assert.Equal((0, 1), (EnZonaDelPlano(monitor, 11).Count, EnZonaDelPlano(monitor, 12).Count));
 
                 entorno.Principal.Dispositivos.FinalizarPresencia(uuid);
                 Esperar();
