@@ -51,6 +51,11 @@ namespace Modulo_Avisos
             this._CPendienteMotivo = new PGNucleo.PGDataGridViewColumn_Extra();
             this._PanelPlanificador = new PGNucleo.PGControlPanelGestion();
             this._DGVPlanificador = new PGNucleo.Controles.PGDataGridEnPanel();
+            this._MenuPlanificador = new ComponentFactory.Krypton.Toolkit.KryptonContextMenu();
+            this._MenuPlanificadorItems = new ComponentFactory.Krypton.Toolkit.KryptonContextMenuItems();
+            this._MEliminar = new ComponentFactory.Krypton.Toolkit.KryptonContextMenuItem();
+            this._MEliminarTodos = new ComponentFactory.Krypton.Toolkit.KryptonContextMenuItem();
+            this._MFinalizar = new ComponentFactory.Krypton.Toolkit.KryptonContextMenuItem();
             this._ColFechaCreacion = new ComponentFactory.Krypton.Toolkit.KryptonDataGridViewTextBoxColumn();
             this._ColInfo = new PGNucleo.PGDataGridViewColumn_Extra();
             this._ColProg = new PGNucleo.PGDataGridViewColumn_Extra();
@@ -438,10 +443,30 @@ namespace Modulo_Avisos
             this._ColAsignada,
             this._ColMotivo});
             this._DGVPlanificador.Dock = System.Windows.Forms.DockStyle.Fill;
+            this._DGVPlanificador.KryptonContextMenu = this._MenuPlanificador;
             this._DGVPlanificador.MultiSelect = false;
             this._DGVPlanificador.Name = "_DGVPlanificador";
             this._DGVPlanificador.ReadOnly = true;
             this._DGVPlanificador.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullRowSelect;
+            this._DGVPlanificador.CellMouseDown += new System.Windows.Forms.DataGridViewCellMouseEventHandler(this._DGVPlanificador_CellMouseDown);
+            // 
+            // _MenuPlanificador
+            // 
+            this._MenuPlanificador.Items.AddRange(new ComponentFactory.Krypton.Toolkit.KryptonContextMenuItemBase[] {
+            this._MenuPlanificadorItems});
+            this._MenuPlanificadorItems.Items.AddRange(new ComponentFactory.Krypton.Toolkit.KryptonContextMenuItemBase[] {
+            this._MEliminar,
+            this._MEliminarTodos,
+            this._MFinalizar});
+            this._MEliminar.Text = Properties.Resources.FGestionAlarmas_Eliminar;
+            this._MEliminar.ExtraText = Properties.Resources.FGestionAlarmas_EliminaElAvisoYTodaLaInformacion;
+            this._MEliminar.Click += new System.EventHandler(this.MEliminar_Click);
+            this._MEliminarTodos.Text = Properties.Resources.FGestionAlarmas_EliminarTodosConMismaFecha;
+            this._MEliminarTodos.ExtraText = Properties.Resources.FGestionAlarmas_SeEliminaranTodosLosAvisosCreadosConLaMismaFec_Etc;
+            this._MEliminarTodos.Click += new System.EventHandler(this.MEliminarTodos_Click);
+            this._MFinalizar.Text = Properties.Resources.FGestionAlarmas_Finalizar;
+            this._MFinalizar.ExtraText = Properties.Resources.FGestionAlarmas_AnulaLaProgramacionDelAvisoYYaNoSeDispararaMasVeces;
+            this._MFinalizar.Click += new System.EventHandler(this.MFinalizar_Click);
             // 
             // _ColFechaCreacion
             // 
@@ -700,5 +725,11 @@ namespace Modulo_Avisos
         }
 
         #endregion
+
+        private ComponentFactory.Krypton.Toolkit.KryptonContextMenu _MenuPlanificador;
+        private ComponentFactory.Krypton.Toolkit.KryptonContextMenuItems _MenuPlanificadorItems;
+        private ComponentFactory.Krypton.Toolkit.KryptonContextMenuItem _MEliminar;
+        private ComponentFactory.Krypton.Toolkit.KryptonContextMenuItem _MEliminarTodos;
+        private ComponentFactory.Krypton.Toolkit.KryptonContextMenuItem _MFinalizar;
     }
 }

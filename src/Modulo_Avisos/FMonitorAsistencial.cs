@@ -426,6 +426,7 @@ namespace Modulo_Avisos
             row.Cells[_ColInfo.Name].Value = pgTextoCompuesto;
             row.Cells[_ColProg.Name].Value = op.InformacionProgramacion.InformacionProgramacion;
             row.Cells[_ColAsignada.Name].Value = op.InformacionDestinos.InformacionDestinos;
+            row.Cells[_ColMotivo.Name].Value = aviso.Motivo?.ToTextoCompuestoValorParametros();
 
             _DGVPlanificador.Refresh();
 

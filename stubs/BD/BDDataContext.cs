@@ -52,6 +52,8 @@ namespace BD
 
         public Table<VSBA_Actor> VSBA_Actors => new Table<VSBA_Actor>(Actores);
 
+        public Table<VSBA_Aviso> VSBA_Avisos => new Table<VSBA_Aviso>(() => SBA_Avisos.Select(a => new VSBA_Aviso { IDAviso = a.ID, FechaCreacion = a.FechaCreacion }));
+
         public Table<VPLA_ClienteZona> VPLA_ClienteZonas => new Table<VPLA_ClienteZona>(() =>
             CLI_Clientes.Where(c => c.IDHabitacion != null).Select(c => new VPLA_ClienteZona { IDCliente = c.IDPersona, IDZona = c.IDHabitacion.Value }));
 

@@ -237,9 +237,9 @@ namespace Modulo_Avisos
                     {
                         SAEvento_EditarAviso eventoEdita = new SAEvento_EditarAviso();
                         eventoEdita.Aviso = f.Aviso;
+                        eventoEdita = (SAEvento_EditarAviso)eventoEdita.Clone();
                         eventoEdita.Aviso.IDAviso = null;
                         eventoEdita.Aviso.Origen = _Realizador;
-                        eventoEdita = (SAEvento_EditarAviso)eventoEdita.Clone();
                         eventoEdita.Aviso.Referencia = SAActorAviso.De((SATipoActor)bdActor.IDTipoActor, bdActor.IDActor);
                         if (bdActor.IDTipoActor == 1)
                         {
@@ -263,9 +263,9 @@ namespace Modulo_Avisos
 
                         SAEvento_EditarAviso eventoEdita = new SAEvento_EditarAviso();
                         eventoEdita.Aviso = f.Aviso;
+                        eventoEdita = (SAEvento_EditarAviso)eventoEdita.Clone();
                         eventoEdita.Aviso.Origen = _Realizador;
                         eventoEdita.Aviso.IDAviso = null;
-                        eventoEdita = (SAEvento_EditarAviso)eventoEdita.Clone();
                         eventoEdita.Aviso.IDZona = zona.ID;
 
                         ContenedorCliente.EnviarEventoAlServidor(eventoEdita);
@@ -441,6 +441,15 @@ namespace Modulo_Avisos
         #endregion
 
         #region Multi gestion de alarmas
+        void _DGVPlanificador_CellMouseDown(object sender, DataGridViewCellMouseEventArgs e)
+        {
+            if (e.Button != MouseButtons.Right || e.RowIndex < 0)
+                return;
+
+            _DGVPlanificador.Rows[e.RowIndex].Selected = true;
+            _MEliminar.Tag = _MEliminarTodos.Tag = _MFinalizar.Tag = _DC.VSBA_Avisos.First(v => v.IDAviso == (_DGVPlanificador.Rows[e.RowIndex].Tag as ObjetoPintableAvisoTarea).ID);
+        }
+
         void MEliminarTodos_Click(object sender, EventArgs e)
         {
             if (!PGMessageBox.Preguntar(Resources.FGestionAlarmas_SeVanAEliminarTodosLosAvisosConLaMismaFechaQue_Etc, Resources.FGestionAlarmas_EliminacionDeAviso))

@@ -1,4 +1,5 @@
-// Stand-in for Krypton's data grid: a Windows Forms DataGridView (and its columns and cells) with GridStyles kept as values.
+// Stand-in for Krypton's data grid: a Windows Forms DataGridView (and its columns and cells) with GridStyles kept as values;
+// a right click shows its KryptonContextMenu.
 using System.Windows.Forms;
 
 namespace ComponentFactory.Krypton.Toolkit
@@ -6,6 +7,16 @@ namespace ComponentFactory.Krypton.Toolkit
     public class KryptonDataGridView : DataGridView
     {
         public DataGridViewStyles GridStyles { get; } = new DataGridViewStyles();
+        public KryptonContextMenu KryptonContextMenu { get; set; }
+
+        protected override void OnMouseUp(MouseEventArgs e)
+        {
+            base.OnMouseUp(e);
+            if (e.Button == MouseButtons.Right)
+            {
+                KryptonContextMenu?.Show(this, Cursor.Position);
+            }
+        }
     }
 
     public class KryptonDataGridViewTextBoxColumn : DataGridViewTextBoxColumn

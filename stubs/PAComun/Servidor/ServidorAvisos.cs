@@ -60,12 +60,18 @@ namespace PAComun.ServicioAlarmas
             Disparar(dc, fila);
         }
 
+        // The editing client shows the change itself: no answer but the firing the new programme may bring. An edited aviso
+        // without ID (sent again for another resident or zone) is stored as a new one.
         private void EditarAviso(BDDataContext dc, SAAviso aviso)
         {
+            if (aviso.IDAviso == null)
+            {
+                CrearAviso(dc, aviso);
+                return;
+            }
             SBA_Aviso fila = dc.SBA_Avisos.First(a => a.ID == aviso.IDAviso);
             aviso.EscribirEnBD(fila);
             dc.SubmitChanges();
-            _Responder(new SAEvento_NuevoAvisoCreado { Aviso = aviso });
             Disparar(dc, fila);
         }
 
@@ -96,7 +102,7 @@ namespace PAComun.ServicioAlarmas
             _Responder(new SAEvento_AvisoFinalizado { Aviso = SAAviso.DeBD(fila, dc) });
         }
 
-        // Fires the aviso when its programme says so: a firing and the first action of its type (by Orden) pending.
+        // Fires the aviso when its programme says so: a firing (dated as programmed) and the first action of its type (by Orden) pending.
         private void Disparar(BDDataContext dc, SBA_Aviso fila)
         {
             var programacion = fila.LeerProgramacion();
@@ -105,7 +111,7 @@ namespace PAComun.ServicioAlarmas
                 return;
             programacion.Disparar();
             fila.EscribirProgramacion(programacion);
-            SBA_DisparoAviso disparo = new SBA_DisparoAviso { IDAviso = fila.ID, Fecha = DateTime.Now, Vivo = true };
+            SBA_DisparoAviso disparo = new SBA_DisparoAviso { IDAviso = fila.ID, Fecha = siguiente.Value, Vivo = true };
             dc.SBA_DisparoAvisos.InsertOnSubmit(disparo);
             dc.SubmitChanges();
             SBA_TipoAccion primera = dc.SBA_TipoAccions.Where(t => t.IDTipoAviso == fila.IDTipoAviso).OrderBy(t => t.Orden).First();

@@ -651,6 +651,7 @@ namespace Modulo_Avisos
             }
 
             //procesamos el resto de tareas planificadas
+            DateTime? ultimaFechaDisparo = aviso.Programacion.UltimaFechaDisparo;
             bool procesado = false;
             while (procesado == false)
             {
@@ -679,6 +680,7 @@ namespace Modulo_Avisos
                 }
 
             }//fin while       
+            aviso.Programacion.UltimaFechaDisparo = ultimaFechaDisparo;
 
         }
 
