@@ -230,10 +230,11 @@ namespace Host
             }
         }
 
-        protected override void OnFormClosed(FormClosedEventArgs e)
+        protected override void Dispose(bool disposing)
         {
-            _Timer1m.Stop();
-            base.OnFormClosed(e);
+            if (disposing)
+                _Timer1m.Dispose();
+            base.Dispose(disposing);
         }
     }
 }
