@@ -225,7 +225,7 @@ namespace Modulo_Avisos.Tests
                 monitor.Close();
                 try
                 {
-                    PGUtilidades.IPLocal = "10.0.0.99"; // another terminal
+                    PGUtilidades.IPLocal = "127.0.0.99"; // another terminal
                     monitor = Abrir(entorno);
                     Assert.Equal(ButtonCheckState.Checked, Boton(monitor, "_HGListaElementos", "_BAltavoz").Checked);
                     monitor.Close();
