@@ -37,7 +37,6 @@ namespace BD
         public Table<SBA_Aviso> SBA_Avisos => Tabla<SBA_Aviso>();
         public Table<SBA_Codificacion> SBA_Codificacions => Tabla<SBA_Codificacion>();
         public Table<SBA_DisparoAviso> SBA_DisparoAvisos => Tabla<SBA_DisparoAviso>();
-        public Table<SBA_PantallaTactilPermiso_TipoTrabajador> SBA_PantallaTactilPermiso_TipoTrabajadors => Tabla<SBA_PantallaTactilPermiso_TipoTrabajador>();
         public Table<SBA_Presencia> SBA_Presencias => Tabla<SBA_Presencia>();
         public Table<SBA_TipoAccion> SBA_TipoAccions => Tabla<SBA_TipoAccion>();
         public Table<SBA_TipoActor> SBA_TipoActors => Tabla<SBA_TipoActor>();

@@ -29,14 +29,6 @@ namespace BD
             Borradas.Remove(entidad);
         }
 
-        public void InsertAllOnSubmit(IEnumerable<T> entidades)
-        {
-            foreach (T entidad in entidades.ToList())
-            {
-                InsertOnSubmit(entidad);
-            }
-        }
-
         public void DeleteOnSubmit(T entidad)
         {
             if (!Insertadas.Remove(entidad) && !Borradas.Contains(entidad))

@@ -155,23 +155,13 @@ namespace PGNucleo
             protected override void EtiquetaCambiada(string texto) => _check.Text = texto;
         }
 
-        public class CampoCombo : Campo
+        // A field whose values come from a data source: the elements' ValueMember are the values, their DisplayMember the texts shown.
+        public abstract class CampoLista : Campo
         {
-            public delegate void Delegate_CambioSeleccion(object sender, CampoCombo campo, EventArgs e);
-
-            private readonly ComboBox _combo = new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList };
             private object _origen;
-            private string _displayMember;
-            private string _valueMember;
-            private List<object> _valores = new List<object>();
-
-            public event Delegate_CambioSeleccion CambioSeleccion;
-
-            public CampoCombo()
-            {
-                _combo.SelectedIndexChanged += (s, e) => Cambiar(_combo.SelectedIndex < 0 ? null : _valores[_combo.SelectedIndex]);
-                Montar(_combo);
-            }
+            protected string _displayMember;
+            protected string _valueMember;
+            protected List<object> _valores = new List<object>();
 
             public object DataSource
             {
@@ -201,6 +191,30 @@ namespace PGNucleo
                     _valueMember = value;
                     Rellenar();
                 }
+            }
+
+            private void Rellenar()
+            {
+                List<object> elementos = (_origen as IEnumerable)?.Cast<object>().ToList() ?? new List<object>();
+                _valores = elementos.Select(e => Miembro(e, _valueMember)).ToList();
+                MostrarElementos(elementos.Select(e => (object)Convert.ToString(Miembro(e, _displayMember))).ToArray());
+            }
+
+            protected abstract void MostrarElementos(object[] textos);
+        }
+
+        public class CampoCombo : CampoLista
+        {
+            public delegate void Delegate_CambioSeleccion(object sender, CampoCombo campo, EventArgs e);
+
+            private readonly ComboBox _combo = new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList };
+
+            public event Delegate_CambioSeleccion CambioSeleccion;
+
+            public CampoCombo()
+            {
+                _combo.SelectedIndexChanged += (s, e) => Cambiar(_combo.SelectedIndex < 0 ? null : _valores[_combo.SelectedIndex]);
+                Montar(_combo);
             }
 
             public void SetDataSource(object dataSource, string displayMember, string valueMember)
@@ -212,13 +226,11 @@ namespace PGNucleo
 
             internal void AvisarCambioSeleccion() => CambioSeleccion?.Invoke(Gestor, this, EventArgs.Empty);
 
-            private void Rellenar()
+            protected override void MostrarElementos(object[] textos)
             {
-                List<object> elementos = (_origen as IEnumerable)?.Cast<object>().ToList() ?? new List<object>();
-                _valores = elementos.Select(e => Miembro(e, _valueMember)).ToList();
                 _combo.BeginUpdate();
                 _combo.Items.Clear();
-                _combo.Items.AddRange(elementos.Select(e => (object)Convert.ToString(Miembro(e, _displayMember))).ToArray());
+                _combo.Items.AddRange(textos);
                 _combo.EndUpdate();
                 Valor = _valor;
             }
@@ -228,49 +240,15 @@ namespace PGNucleo
             protected override void MostrarValor() => _combo.SelectedIndex = _valor == null ? -1 : _valores.FindIndex(v => Iguales(v, _valor));
         }
 
-        public class CampoComboCheck : Campo
+        public class CampoComboCheck : CampoLista
         {
             private readonly CheckedListBox _lista = new CheckedListBox { CheckOnClick = true, IntegralHeight = false };
-            private object _origen;
-            private string _displayMember;
-            private string _valueMember;
-            private List<object> _valoresElementos = new List<object>();
 
             public CampoComboCheck()
             {
                 _valor = new List<object>();
-                _lista.ItemCheck += (s, e) => Cambiar(_valoresElementos.Where((v, i) => i == e.Index ? e.NewValue == CheckState.Checked : _lista.GetItemChecked(i)).ToList());
+                _lista.ItemCheck += (s, e) => Cambiar(_valores.Where((v, i) => i == e.Index ? e.NewValue == CheckState.Checked : _lista.GetItemChecked(i)).ToList());
                 Montar(_lista, 120);
-            }
-
-            public object DataSource
-            {
-                get => _origen;
-                set
-                {
-                    _origen = value;
-                    Rellenar();
-                }
-            }
-
-            public string DisplayMember
-            {
-                get => _displayMember;
-                set
-                {
-                    _displayMember = value;
-                    Rellenar();
-                }
-            }
-
-            public string ValueMember
-            {
-                get => _valueMember;
-                set
-                {
-                    _valueMember = value;
-                    Rellenar();
-                }
             }
 
             public List<object> Valores
@@ -285,28 +263,26 @@ namespace PGNucleo
                 set
                 {
                     if (value != null)
-                        Valores = _valoresElementos.Where((v, i) => value.Contains(_lista.Items[i])).ToList();
+                        Valores = _valores.Where((v, i) => value.Contains(_lista.Items[i])).ToList();
                 }
             }
 
             protected override bool EstaVacio => ((List<object>)_valor).Count == 0;
 
-            private void Rellenar()
+            protected override void MostrarElementos(object[] textos)
             {
-                List<object> elementos = (_origen as IEnumerable)?.Cast<object>().ToList() ?? new List<object>();
-                _valoresElementos = elementos.Select(e => Miembro(e, _valueMember)).ToList();
                 _lista.Items.Clear();
-                _lista.Items.AddRange(elementos.Select(e => (object)Convert.ToString(Miembro(e, _displayMember))).ToArray());
+                _lista.Items.AddRange(textos);
                 Refrescar();
             }
 
             protected override object Normalizar(object valor) =>
-                (valor as IEnumerable)?.Cast<object>().Select(v => _valoresElementos.FirstOrDefault(e => Iguales(e, v)) ?? v).ToList() ?? new List<object>();
+                (valor as IEnumerable)?.Cast<object>().Select(v => _valores.FirstOrDefault(e => Iguales(e, v)) ?? v).ToList() ?? new List<object>();
 
             protected override void MostrarValor()
             {
                 for (int i = 0; i < _lista.Items.Count; i++)
-                    _lista.SetItemChecked(i, ((List<object>)_valor).Any(v => Iguales(v, _valoresElementos[i])));
+                    _lista.SetItemChecked(i, ((List<object>)_valor).Any(v => Iguales(v, _valores[i])));
             }
         }
 
