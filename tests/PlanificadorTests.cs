@@ -25,6 +25,7 @@ namespace Modulo_Avisos.Tests
         private readonly List<PGEvento> _Enviados = new List<PGEvento>();
         private FMonitorAsistencial _Monitor;
         private int _Minutos = 15;
+        private int _Motivo = 2;
 
         public void Dispose()
         {
@@ -88,7 +89,7 @@ namespace Modulo_Avisos.Tests
             {
                 if (d.Control is FParametrosMotivos m)
                 {
-                    C<GestorClase>(m, "_GCMotivo")["MOTIVO"].Valor = 2;
+                    C<GestorClase>(m, "_GCMotivo")["MOTIVO"].Valor = _Motivo;
                     C<DataGridView>(m, "_DGParametros").CurrentCell = C<DataGridView>(m, "_DGParametros").Rows[0].Cells[0];
                     C<Button>(m, "BotonEditar").PerformClick();
                 }
@@ -190,13 +191,19 @@ namespace Modulo_Avisos.Tests
         }
 
         [Fact]
-        public void EditarTarea_CambiaProgramacionYMotivoEnBDYEnElPlanificador()
+        public void EditarTarea_CambiaProgramacionYMotivoEnBDEnElPlanificadorYEnSusDisparos()
         {
-            var desde = DateTime.Today.AddDays(1).AddHours(8);
+            var desde = DateTime.Today.AddHours(DateTime.Now.Hour + 1);
+            using (var dc = new BDDataContext())
+            {
+                // Avería, whose parameter is a text, is also a nurse's task
+                dc.SBA_TipoMotivoAccion_TipoTrabajadors.InsertOnSubmit(new SBA_TipoMotivoAccion_TipoTrabajador { IDTipoMotivoAccion = 3, IDTipoTrabajador = 1, IDTipoAccion = 2 });
+                dc.SubmitChanges();
+            }
             Abrir();
             NuevaTarea(desde, 1001);
             Seleccionar(0);
-            _Minutos = 30;
+            (_Minutos, _Motivo) = (30, 3);
             Responder(f =>
             {
                 C<KryptonButton>(f, "_BConfigMotivos").PerformClick();
@@ -210,10 +217,13 @@ namespace Modulo_Avisos.Tests
             var fila = Tareas().Single();
             var programacion = (SAProgramacionAviso_Periodico)fila.LeerProgramacion();
             Assert.Equal((Periodicidad.Dias, 10, desde), (programacion.TipoPeriodicidad, programacion.Periodicidad, programacion.RangoFechas.Desde.Value));
-            Assert.Equal("30", fila.LeerValoresMotivo().Values.Single());
+            Assert.Equal(("Avería", "30"), (fila.Texto, fila.LeerValoresMotivo().Values.Single()));
             var planificador = Grid("_DGVPlanificador").Rows.Cast<DataGridViewRow>().Single();
+            Assert.Equal("Avería", ((PGTextoCompuesto)planificador.Cells["_ColInfo"].Value).Titulo);
             Assert.Contains("cada 10 d", ((PGTextoCompuesto)planificador.Cells["_ColProg"].Value).Descripcion);
             Assert.Contains("30", planificador.Cells["_ColMotivo"].Value.ToString());
+            var disparo = Grid("_DGVProgramacion").Rows.Cast<DataGridViewRow>().Single(); // of every 10 hours, only the first is left
+            Assert.Equal((desde.ToString(), "Avería"), (disparo.Cells["_CPendienteFecha"].Value, ((PGTextoCompuesto)disparo.Cells["_CPendienteMotivo"].Value).Titulo));
         }
 
         // Given another zone while edited, the task is sent again for that zone and keeps its own row.

@@ -417,6 +417,7 @@ namespace Modulo_Avisos
 
 
             PGTextoCompuesto pgTextoCompuesto = op.InformacionTareaCreada.Informacion;
+            pgTextoCompuesto.Titulo = aviso.Texto;
             if (!pgTextoCompuesto.ContieneApartado("DISPARO"))
                 pgTextoCompuesto.AñadirApartado("DISPARO", Modulo_Avisos.Properties.Resources.Informacion_ProximoDisparo,
                     aviso.Programacion.SiguienteFechaDisparo()?.ToString("dd/MM/yyyy HH:mm") ?? Modulo_Avisos.Properties.Resources.Informacion_NoMasDisparos);

@@ -222,6 +222,11 @@ namespace Modulo_Avisos
                     return;
                 }
 
+                if (aviso.Motivo != null)
+                {
+                    aviso.Texto = aviso.Motivo.Nombre;
+                }
+
                 if (f.BDActoresAsignados.Count == 0 && f.BDZonasAsignadas.Count == 0)
                 {
                     // El aviso es para un terminal o zona sin terminal -> El aviso original es el que se envía
@@ -273,6 +278,8 @@ namespace Modulo_Avisos
                 }
 
                 ActualizarTareaCreada(aviso, dc);
+                EliminarAvisoPlanificado(aviso);
+                InsertarTareasPlanificada(aviso, dc);
 
                 // Guardamos los cambios en la base de datos
                 SBA_Aviso bdAviso = _DC.SBA_Avisos.FirstOrDefault(avi => avi.ID == aviso.IDAviso);
