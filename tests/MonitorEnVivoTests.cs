@@ -305,6 +305,7 @@ namespace Modulo_Avisos.Tests
                 Esperar();
                 Assert.Equal(new object[] { presencia }, Pendientes(monitor));
                 Assert.Equal(12, presencia.Zona.Valor);
+                Assert.EndsWith("Habitación 102", ((PGTextoCompuesto)Fila(monitor, presencia).Cells["_ColInformacion"].Value).Descripcion);
                 Assert.Equal((0, 1), (EnZonaDelPlano(monitor, 11).Count, EnZonaDelPlano(monitor, 12).Count));
 
                 entorno.Principal.Dispositivos.FinalizarPresencia(uuid);
@@ -368,10 +369,12 @@ namespace Modulo_Avisos.Tests
         }
 
         [Fact]
-        public void J23_AlCambiarDeSesionSeQuitanLasAlarmasQueNoSonDelNuevoTrabajadorNiDeGruposNiDeTodos()
+        public void J23_AlCambiarDeSesionSeQuitanLasAlarmasQueNoSonDelNuevoTrabajadorYTrasElAdministradorTieneSuRegistroYSusTareas()
         {
             using (var entorno = new Entorno("laura"))
             {
+                entorno.Principal.ServidorAvisos.Recibir(new SAEvento_CrearNuevoAviso { Aviso = new SAAviso { IDTipoAviso = 2, Texto = "Tarea de Pedro",
+                    Origen = SAActorAviso.De(SATipoActor.Trabajador, 2002), Programacion = new SAProgramacionAviso_FechasEspecificas { FechasEspecificas = { DateTime.Now.AddDays(2) } } } });
                 var enviados = new List<PGEvento>();
                 var monitor = Abrir(entorno, enviados);
                 Crear(entorno, 3, SAActorAviso.De(SATipoActor.Trabajador, 2001), 11, 1);
@@ -386,6 +389,11 @@ namespace Modulo_Avisos.Tests
                 Assert.Equal(new object[] { 12, 21, 111 }, Pendientes(monitor).Select(o => o.Zona.Valor));
                 Pulsar(monitor, Pendientes(monitor)[0]);
                 Assert.Equal(2002, enviados.OfType<SAEvento_RealizarAccion>().Single().AccionRealizada.Realizador.ID);
+
+                entorno.Principal.CambiarSesion("admin");
+                entorno.Principal.CambiarSesion("pedro");
+                Assert.True(Descendientes(monitor).OfType<CheckBox>().Single(b => b.Text == "Registro de tareas").Enabled);
+                Assert.Equal("Tarea de Pedro", ((ObjetoPintableAvisoTarea)C<DataGridView>(monitor, "_DGVPlanificador").Rows.Cast<DataGridViewRow>().Single().Tag).Aviso.Texto);
                 monitor.Close();
             }
         }

@@ -124,6 +124,8 @@ namespace Modulo_Avisos
             try
             {
                 ConfigurarRealizador();
+                _DGVPlanificador.Rows.Clear();
+                LlenarGridPlanificador();
 
                 //Actualizar grupos de la alarma pendiente (ya que si el usuario tiene el mismo grupo se le puede asignar)
                 foreach (var alarma in _ListaObjetosPintablesAlarmas.ToList())
@@ -431,7 +433,7 @@ namespace Modulo_Avisos
                             break;
                         }
                         re.ActualizarPresencia(ev.PresenciaModificada, ObjetoPintablePresencia.GetZonaFromAviso(ev.PresenciaModificada.IdZonaActualizacion, _BDZonas), _DC);
-                        ActualizarObjetoPintableEnRow(re, false, TipoGrid.Pendientes);
+                        ActualizarObjetoPintableEnRow(re, true, TipoGrid.Pendientes);
                         ActualizarPropiedadesObjetoPintableEnPlano();
                         break;
                     default:

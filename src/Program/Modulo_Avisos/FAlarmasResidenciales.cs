@@ -404,6 +404,9 @@ namespace Modulo_Avisos
                 EsSupervisorLocal = ContenedorCliente.Sesion.EsSupervisorLocal;
                 EsSupervisorGlobal = ContenedorCliente.Sesion.EsSupervisorGlobal;
                 if(!EsSupervisorGlobal && !EsSupervisorLocal) Categorias[3].SoloLectura = true;
+
+                _BRealizarCodificacion.Enabled = ButtonEnabled.True;
+                _BAccionAlarma.Enabled = ButtonEnabled.True;
             }
 
             _IdTipoTrabajador = (int?)ContenedorCliente.Sesion.IDTipoTrabajador;
