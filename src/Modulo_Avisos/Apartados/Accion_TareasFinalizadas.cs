@@ -93,7 +93,7 @@ namespace Modulo_Avisos
                 }
                 if (idEntidadTrabajador != null)
                 {
-                    descripcion = Properties.Resources.Acciones_Apartado_MuestraUnInformeConLasAlarmasEnLasQue +
+                    descripcion = Properties.Resources.Acciones_Apartado_MuestraUnInformeConLasTareasEnLasQue +
                         entidadTrabajador.TrabajadorActual.NombreCompleto + Properties.Resources.Acciones_Apartado_HaRealizadoAlgunaAccion;
 
                 }
