@@ -148,7 +148,8 @@ namespace Modulo_Avisos.Tests
                     var parametro = nuevo.ListaParametros.Single();
                     Assert.Equal("Estado", parametro.Nombre);
                     Assert.Equal("Confuso", parametro.InfoValorParametro);
-                    Assert.Equal("Avería eléctrica", dc.SBA_TipoMotivoAccions.Single(x => x.ID == 3).Nombre);
+                    var averia = dc.SBA_TipoMotivoAccions.Single(x => x.ID == 3);
+                    Assert.Equal(("Avería eléctrica", "13"), (averia.Nombre, averia.CodigoTelefonico));
                     Assert.False(dc.SBA_TipoMotivoAccions.Any(x => x.ID == 2) || dc.SBA_TipoMotivoAccionParams.Any(x => x.IDTipoMotivoAccion == 2));
                     Assert.Contains(dc.SBA_TipoMotivoAccion_TipoTrabajadors, x => x.IDTipoMotivoAccion == 1 && x.IDTipoTrabajador == 3 && x.IDTipoAccion == 5);
                 }

@@ -115,7 +115,7 @@ namespace PGNucleo
                 string error = base.Validar();
                 if (error != null || _valor == null)
                     return error;
-                if (_valor is string)
+                if (_valor is string texto && !double.TryParse(texto, NumberStyles.Number, CultureInfo.CurrentCulture, out _))
                     return "El valor no es un número válido";
                 double numero = Convert.ToDouble(_valor, CultureInfo.CurrentCulture);
                 if (Minimo != null && numero < Convert.ToDouble(Minimo) || Maximo != null && numero > Convert.ToDouble(Maximo) || !PermitirNegativos && numero < 0)

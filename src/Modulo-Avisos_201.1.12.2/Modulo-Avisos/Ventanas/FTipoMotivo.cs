@@ -96,6 +96,7 @@ namespace Modulo_Avisos.Ventanas
 				GCDetallesTipoMotivo.EscribirDatosEnControles();
 				GCDetallesTipoMotivo["Alarmas"].Valor = _motivoCodificacion.QuienLoTieneAsignado.Any(x => x.Value.Alarmas);
 				GCDetallesTipoMotivo["Tareas"].Valor = _motivoCodificacion.QuienLoTieneAsignado.Any(x => x.Value.Tareas);
+				GCDetallesTipoMotivo["CodigoTelefonico"].Valor = _motivoCodificacion.CodigoTelefonico;
 				ImagenTipoMotivo.Imagen = _motivoCodificacion.Imagen;
 
 				CargarAsignacionTiposTrabajador();
