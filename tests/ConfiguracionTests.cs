@@ -266,6 +266,7 @@ namespace Modulo_Avisos.Tests
                 Buscar<CheckBox>(ventana, "KcbtnFiltroEnfermeras").Checked = false;
                 Clic(grid, "Caída", "Alarmas");
                 Clic(grid, "Avería", "Mantenimiento");
+                Assert.Equal(true, grid["Mantenimiento", Fila(grid, "Avería")].Value);
                 Seleccionar(grid, "Aseo personal");
                 Pulsar(ventana, "_PanelMotivos", "BotonEliminar");
                 Guardar(ventana);

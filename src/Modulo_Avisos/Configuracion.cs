@@ -493,6 +493,7 @@ namespace Modulo_Avisos
                 if (!TienePermisosTipoMotivoEnAlgúnTrabajador())
                 {
                     PGMessageBox.Avisar("Debe asignar el motivo al menos a un tipo de trabajador");
+                    fila.Cells[e.ColumnIndex].Value = !nuevoValor;
                     return;
                 }
 
