@@ -160,7 +160,7 @@ namespace Modulo_Avisos.Tests
             Motivo = SAMotivoCodificacion.DeBD(dc.SBA_TipoMotivoAccions.First(x => x.ID == idMotivo), new UsoDelTipoMotivoAccion((SBA_Aviso)null), true)
         };
 
-        private static bool Registrar(FRegistrarTareas formulario, Func<bool> usuario)
+        private static bool Registrar(FRegistrarTareas formulario, Func<bool> usuario, Func<GestorClase.Campo, object> minutos = null)
         {
             var dialogo = new PGDialogoModal();
             dialogo.OnAceptar += s => formulario.ValidarControles();
@@ -170,7 +170,8 @@ namespace Modulo_Avisos.Tests
                     return usuario();
                 Hijo<GestorClase>(tarea, "_GCAccion")["CLIENTE"].Valor = 1001;
                 Hijo<GestorClase>(tarea, "_GCAccion")["MOTIVO"].Valor = 2;
-                Hijo<GestorClase>(tarea, "_GCParametros")["Minutos"].Valor = 15;
+                var campo = Hijo<GestorClase>(tarea, "_GCParametros")["Minutos"];
+                campo.Valor = minutos == null ? 15 : minutos(campo);
                 return true;
             };
             bool aceptado = dialogo.Mostrar("Registro de tareas", "", formulario);
@@ -216,7 +217,7 @@ namespace Modulo_Avisos.Tests
         }
 
         [Fact]
-        public void RegistrarTareasRechazaNingunaTareaYUnParametroObligatorioSinValor()
+        public void RegistrarTareasRechazaNingunaTareaYUnParametroObligatorioSinValorOFueraDeLosLimitesDadosEnSuEditor()
         {
             using (var entorno = new Entorno("laura"))
             {
@@ -229,6 +230,25 @@ namespace Modulo_Avisos.Tests
                 intento = 0;
                 Assert.False(Registrar(RegistroEnHabitacion101(dc, averia, averia), () => ++intento == 1));
                 Assert.Contains("Descripción", entorno.Mensajes.Last());
+
+                var aseo = Pendiente(dc, 2);
+                var detalles = new FTipoMotivoDetallesControl(false, aseo.Motivo.ListaParametros.Single());
+                foreach (var (campo, valor) in new (string, object)[] { ("Obligatorio", true), ("Minimo", 20), ("Maximo", 60) })
+                    Hijo<GestorClase.Campo>(detalles, campo).Valor = valor;
+                detalles.LeerDatosDeControles();
+                var formulario = RegistroEnHabitacion101(dc, aseo);
+                var errores = new List<string>();
+                Assert.True(Registrar(formulario, () =>
+                {
+                    Hijo<DataGridView>(formulario, "_DGVTareasPendientes").CurrentCell = Hijo<DataGridView>(formulario, "_DGVTareasPendientes")[0, 0];
+                    Pulsar(Hijo<Control>(formulario, "_PanelTareasPendientes"), "BotonEditar");
+                    return true;
+                }, campo =>
+                {
+                    errores.Add(campo.Error);
+                    return new object[] { null, 90, 30 }[errores.Count - 1];
+                }));
+                Assert.Equal(new[] { null, "El campo 'Minutos' es obligatorio", "El valor está fuera del rango permitido" }, errores);
             }
         }
 

@@ -39,6 +39,15 @@ namespace Modulo_Avisos.Ventanas
 			valorDefecto.Etiqueta = "Valor por defecto";
 			GCDetallesControl.Configuracion.Add(valorDefecto);
 			GCDetallesControl["Opciones"].Visible = _configuracionLista != null;
+			GCDetallesControl["SeleccionMultiple"].Visible = _configuracionLista != null;
+			GCDetallesControl["LongitudMaxima"].Visible = parametro.ConfiguracionParametro is SAConfigParametroCodificacionTexto;
+			foreach (string nombre in new[] { "Minimo", "Maximo", "Decimales", "Unidad" })
+			{
+				GCDetallesControl[nombre].Visible = parametro.ConfiguracionParametro is SAConfigParametroCodificacionNumerico;
+			}
+			GCDetallesControl.OrigenDatos = new GestorClase.OrigenDatos_Objeto(parametro.ConfiguracionParametro.GetType(), parametro.ConfiguracionParametro);
+			GCDetallesControl.EscribirDatosEnControles();
+			GCDetallesControl["Obligatorio"].Valor = parametro.Obligatorio;
 
 			if (!esNuevo)
 			{
@@ -86,6 +95,8 @@ namespace Modulo_Avisos.Ventanas
 		public void LeerDatosDeControles()
 		{
 			_parametro.Nombre = GCDetallesControl["Nombre"].Valor.ToString();
+			_parametro.Obligatorio = (bool)GCDetallesControl["Obligatorio"].Valor;
+			GCDetallesControl.LeerDatosDeControles();
 
 			if (_configuracionLista == null)
 			{
