@@ -492,8 +492,8 @@ namespace Modulo_Avisos
                 //Comprobar que el tipo de motivo pertenezca al menos a un tipo de trabajador
                 if (!TienePermisosTipoMotivoEnAlgúnTrabajador())
                 {
-                    PGMessageBox.Avisar("Debe asignar el motivo al menos a un tipo de trabajador");
                     fila.Cells[e.ColumnIndex].Value = !nuevoValor;
+                    PGMessageBox.Avisar("Debe asignar el motivo al menos a un tipo de trabajador");
                     return;
                 }
 
