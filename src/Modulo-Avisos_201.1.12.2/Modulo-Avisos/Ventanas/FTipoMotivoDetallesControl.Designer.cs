@@ -81,7 +81,7 @@ namespace Modulo_Avisos.Ventanas
 			// 
 			// FTipoMotivoDetallesControl
 			// 
-			this.ClientSize = new System.Drawing.Size(300, 200);
+			this.ClientSize = new System.Drawing.Size(300, 290);
 			this.Controls.Add(this.GCDetallesControl);
 			this.Name = "FTipoMotivoDetallesControl";
 			this.Text = "Parámetro";
