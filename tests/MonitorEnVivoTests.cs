@@ -330,7 +330,7 @@ namespace Modulo_Avisos.Tests
                 entorno.Principal.EntregarEvento(new SAEvento_NuevaAccionPendiente
                 {
                     Aviso = new SAAviso { IDAviso = 99, IDTipoAviso = 3, IDZona = 22, Prioridad = 1 },
-                    AccionPendiente = new SAAccion_Pendiente { IDAccionPendiente = 99, IDTipoAccion = 3, DisparoAviso = new SADisparoAviso { IDDisparoAviso = 99, IDAviso = 99, Fecha = DateTime.Now.AddMinutes(-10) } }
+                    AccionPendiente = new SAAccion_Pendiente { IDAccionPendiente = 99, IDTipoAccion = 3, Destinos = { laura }, DisparoAviso = new SADisparoAviso { IDDisparoAviso = 99, IDAviso = 99, Fecha = DateTime.Now.AddMinutes(-10) } }
                 });
                 Esperar();
 
@@ -354,9 +354,12 @@ namespace Modulo_Avisos.Tests
                 Esperar();
                 Assert.True(mensaje.TieneAdmiracion);
 
-                // Elena finishes the message at her post: the server drops its pending action, which this list still shows.
-                entorno.Principal.ServidorAvisos.Recibir(new SAEvento_FinalizarAviso { IDAviso = mensaje.ID });
-                Esperar();
+                // Read at another post whose answer has not come yet: the server no longer holds the pending action that this list shows.
+                using (var dc = new BDDataContext())
+                {
+                    dc.SBA_AccionPendientes.DeleteOnSubmit(dc.SBA_AccionPendientes.Single());
+                    dc.SubmitChanges();
+                }
                 Pulsar(monitor, mensaje);
                 Assert.Equal("Procesando petición...", Accion(monitor, mensaje));
                 Esperar();
@@ -375,17 +378,52 @@ namespace Modulo_Avisos.Tests
                 var enviados = new List<PGEvento>();
                 var monitor = Abrir(entorno, enviados);
                 Crear(entorno, 3, SAActorAviso.De(SATipoActor.Trabajador, 2001), 11, 1);
-                Crear(entorno, 3, SAActorAviso.De(SATipoActor.Trabajador, 2002), 12, 1);
                 Crear(entorno, 3, SAActorAviso.De(SATipoActor.Grupo, 2), 21, 1);
                 entorno.Principal.Dispositivos.Llamar(1111);
                 Esperar();
-                Assert.Equal(4, Pendientes(monitor).Count);
+                Assert.Equal(3, Pendientes(monitor).Count);
 
                 entorno.Principal.CambiarSesion("pedro");
                 Esperar();
-                Assert.Equal(new object[] { 12, 21, 111 }, Pendientes(monitor).Select(o => o.Zona.Valor));
+                Assert.Equal(new object[] { 21, 111 }, Pendientes(monitor).Select(o => o.Zona.Valor));
                 Pulsar(monitor, Pendientes(monitor)[0]);
                 Assert.Equal(2002, enviados.OfType<SAEvento_RealizarAccion>().Single().AccionRealizada.Realizador.ID);
+                monitor.Close();
+            }
+        }
+
+        // Each post is sent the messages for its worker, not another's, and every call.
+        [Theory]
+        [InlineData("laura", "Aviso 2001")]
+        [InlineData("pedro", "Aviso 2002")]
+        public void UnMensajeLlegaAlMonitorDeSuTrabajadorYNoAlDeOtroYUnaLlamadaATodos(string login, string mensaje)
+        {
+            using (var entorno = new Entorno(login))
+            {
+                var monitor = Abrir(entorno, new List<PGEvento>());
+                Crear(entorno, 1, SAActorAviso.De(SATipoActor.Trabajador, 2001));
+                Crear(entorno, 1, SAActorAviso.De(SATipoActor.Trabajador, 2002));
+                entorno.Principal.Dispositivos.Llamar(1111);
+                Esperar();
+
+                Assert.Equal(new[] { "Llamada desde Baño 101", mensaje }, Pendientes(monitor).Select(o => ((ObjetoPintableAviso)o).Aviso.Texto));
+                monitor.Close();
+            }
+        }
+
+        // Alarms raised while no monitor is open are in the list of the one opened afterwards, by priority; not those for another worker.
+        [Fact]
+        public void LasAlarmasPendientesAlAbrirElMonitorEstanEnSuListaPorPrioridad()
+        {
+            using (var entorno = new Entorno("laura"))
+            {
+                Crear(entorno, 3, SAActorAviso.De(SATipoActor.Trabajador, 2001), 12, 0);
+                Crear(entorno, 3, SAActorAviso.De(SATipoActor.Trabajador, 2002), 21, 2);
+                entorno.Principal.Dispositivos.Llamar(1111);
+                Esperar();
+                var monitor = Abrir(entorno, new List<PGEvento>());
+
+                Assert.Equal(new object[] { 111, 12 }, Pendientes(monitor).Select(o => o.Zona.Valor));
                 monitor.Close();
             }
         }

@@ -118,7 +118,7 @@ namespace Modulo_Avisos.Tests
         }
 
         // A task stored before the monitor opens, from Elena (or another origin) to a worker.
-        private static int Guardar(SAProgramacionAviso programacion, int destino = 2005, int origen = 2005)
+        private static int Guardar(SAProgramacionAviso programacion, int destino = 2005, int origen = 2005, SATipoActor tipoDestino = SATipoActor.Trabajador)
         {
             using (var dc = new BDDataContext())
             {
@@ -126,7 +126,7 @@ namespace Modulo_Avisos.Tests
                 new SAAviso
                 {
                     IDTipoAviso = 2, Texto = "Cambio postural", IDZona = 11, Referencia = SAActorAviso.De(SATipoActor.Cliente, 1001),
-                    Origen = SAActorAviso.De(SATipoActor.Trabajador, origen), Destinos = { SAActorAviso.De(SATipoActor.Trabajador, destino) },
+                    Origen = SAActorAviso.De(SATipoActor.Trabajador, origen), Destinos = { SAActorAviso.De(tipoDestino, destino) },
                     Programacion = programacion
                 }.EscribirEnBD(fila);
                 dc.SBA_Avisos.InsertOnSubmit(fila);
@@ -287,7 +287,7 @@ namespace Modulo_Avisos.Tests
         {
             Abrir();
             NuevaTarea(DateTime.Now.AddHours(1), 1001, 1002); // two tasks created together
-            NuevaTarea(DateTime.Now.AddHours(2), 1003);
+            NuevaTarea(DateTime.Now, 1003); // fires at once
             NuevaTarea(DateTime.Now.AddHours(3), 1003);
             var ids = Tareas().Select(a => a.ID).ToList();
 
@@ -299,6 +299,7 @@ namespace Modulo_Avisos.Tests
             Assert.Equal(ids[2], _Enviados.OfType<SAEvento_FinalizarAviso>().Single().IDAviso);
             Assert.False(Tareas().Single().Vivo);
             Assert.Equal(0, Grid("_DGVPlanificador").Rows.Count);
+            Assert.Empty(Grid("_DGVListaElementos").Rows);
             Assert.Equal(3, _Entorno.Mensajes.Count);
         }
 
@@ -343,6 +344,19 @@ namespace Modulo_Avisos.Tests
             Application.DoEvents();
             Assert.Equal(fechas.Skip(1), disparos());
             Assert.Empty(Grid("_DGVListaElementos").Rows);
+        }
+
+        // A task for Laura's group (Enfermería) is among her firings of the next 24 hours.
+        [Fact]
+        public void DisparosProgramados_DeUnaTareaParaSuGrupo()
+        {
+            _Entorno.Dispose();
+            _Entorno = new Entorno("laura");
+            var desde = DateTime.Now.AddHours(1);
+            Guardar(CadaHoras(12, desde), 1, tipoDestino: SATipoActor.Grupo);
+            Abrir();
+
+            Assert.Equal(new[] { desde, desde.AddHours(12) }.Select(d => d.ToString()), Grid("_DGVProgramacion").Rows.Cast<DataGridViewRow>().Select(r => r.Cells["_CPendienteFecha"].Value));
         }
     }
 }

@@ -1,8 +1,11 @@
 // Stand-in for the host's main window (PGNucleo): lists the sections, modules, screens, report views and actions found in the
 // module assembly, asks the licence stand-in before opening anything of a module that requires a licence, and is the container
-// (PGIContenedorCliente) of the windows it opens: session, events to the server and back to the windows, the one-minute timer.
+// (PGIContenedorCliente) of the windows it opens: session, events to the server and back to the windows (a pending action only
+// where it is addressed to the session), the live pending actions to a window that needs the server when it opens, the one-minute timer.
 using BD;
+using PAComun.Clases.Areas.SistemaAvisos.Eventos;
 using PAComun.ServicioAlarmas;
+using PAComun.SistemaAvisos;
 using PGNucleo;
 using PGNucleo.Clases.Areas.PGBuscador;
 using PGNucleo.Clases.Areas.PGSesion;
@@ -162,6 +165,8 @@ namespace Host
         {
             var ventana = (Form)Activator.CreateInstance(apartado.ClaseFormulario);
             ventana.Show();
+            if (ventana is PGIReceptorEventos receptor && ventana.GetType().GetProperty("RequiereConexionConServidor")?.GetValue(ventana) is true)
+                ServidorAvisos.EnviarAccionesPendientes(evento => BeginInvoke(new Action(() => Entregar(receptor, evento))));
             return ventana;
         }
 
@@ -195,9 +200,18 @@ namespace Host
             BeginInvoke(new Action(() =>
             {
                 foreach (var receptor in Application.OpenForms.OfType<PGIReceptorEventos>().ToList())
-                    if (receptor.ClasesEventoRecepcion.Any(t => t.IsInstanceOfType(evento)))
-                        receptor.ProcesarEvento(evento);
+                    Entregar(receptor, evento);
             }));
+        }
+
+        // A pending action reaches this post only where the monitor's own rule (OnSesionCambiada) admits it for the session:
+        // its destinations hold the session's realizer (the system for an administrator), all workers or a group.
+        private void Entregar(PGIReceptorEventos receptor, PGEvento evento)
+        {
+            var realizador = SAActorAviso.De(Sesion.IDTrabajador == null ? SATipoActor.Sistema : SATipoActor.Trabajador, Sesion.IDTrabajador ?? 0);
+            if (receptor.ClasesEventoRecepcion.Any(t => t.IsInstanceOfType(evento)) && (!(evento is SAEvento_NuevaAccionPendiente pendiente) || pendiente.AccionPendiente.Destinos
+                .Any(d => d.Equals(realizador) || d.Equals(new SAActorAviso_TodosTrabajadores()) || d is SAActorAviso_GrupoTrabajador)))
+                receptor.ProcesarEvento(evento);
         }
 
         public Image CrearIconoCompuesto(Image imagen, PGTipoIcono tipo, Size tamaño)

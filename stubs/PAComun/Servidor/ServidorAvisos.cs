@@ -1,5 +1,6 @@
 // Stand-in for the alarm server (it commands terminals and phones, none of which exist here): the host's container hands it each
-// event a window sends; it does the server's part on the BD stand-in and sends its answers back through the container.
+// event a window sends; it does the server's part on the BD stand-in and sends its answers back through the container, and a
+// window that needs the server, when it opens, the live pending actions.
 // No voice engine is installed, so voice requests get no answer; a prerecorded message asked for comes as a short tone.
 using BD;
 using PAComun.Clases.Areas.Servicios.Servicio_AlarmasResidenciales.Eventos;
@@ -92,16 +93,20 @@ namespace PAComun.ServicioAlarmas
             _Responder(new SAEvento_AvisoEliminado { Aviso = aviso });
         }
 
+        // Each live firing ends (its end is sent, as FinalizarDisparo does), then the aviso.
         private void FinalizarAviso(BDDataContext dc, SBA_Aviso fila)
         {
             fila.Vivo = false;
-            foreach (SBA_DisparoAviso disparo in fila.SBA_DisparoAvisos.Where(d => d.Vivo))
+            List<SBA_DisparoAviso> vivos = fila.SBA_DisparoAvisos.Where(d => d.Vivo).ToList();
+            foreach (SBA_DisparoAviso disparo in vivos)
             {
                 disparo.Vivo = false;
                 dc.SBA_AccionPendientes.DeleteAllOnSubmit(dc.SBA_AccionPendientes.Where(p => p.IDDisparoAviso == disparo.ID));
             }
             dc.SubmitChanges();
-            _Responder(new SAEvento_AvisoFinalizado { Aviso = SAAviso.DeBD(fila, dc) });
+            SAAviso aviso = SAAviso.DeBD(fila, dc);
+            vivos.ForEach(d => _Responder(new SAEvento_DisparoAvisoFinalizado { Aviso = aviso, DisparoAviso = Disparo(d) }));
+            _Responder(new SAEvento_AvisoFinalizado { Aviso = aviso });
         }
 
         // Fires the aviso when its programme says so: a firing (dated as programmed) and the first action of its type (by Orden) pending.
@@ -125,21 +130,37 @@ namespace PAComun.ServicioAlarmas
             SBA_AccionPendiente pendiente = new SBA_AccionPendiente { IDDisparoAviso = disparo.ID, IDTipoAccion = tipoAccion.ID, Fecha = DateTime.Now };
             dc.SBA_AccionPendientes.InsertOnSubmit(pendiente);
             dc.SubmitChanges();
+            _Responder(AccionPendiente(dc, fila, disparo, pendiente));
+        }
+
+        /// <summary>A window that needs the server opens: it is sent the live pending actions, as new ones are sent.</summary>
+        public void EnviarAccionesPendientes(Action<PGEvento> enviar)
+        {
+            using (BDDataContext dc = new BDDataContext())
+                foreach (SBA_AccionPendiente pendiente in dc.SBA_AccionPendientes.ToList())
+                {
+                    SBA_DisparoAviso disparo = dc.SBA_DisparoAvisos.First(d => d.ID == pendiente.IDDisparoAviso);
+                    enviar(AccionPendiente(dc, disparo.SBA_Aviso, disparo, pendiente));
+                }
+        }
+
+        private static SAEvento_NuevaAccionPendiente AccionPendiente(BDDataContext dc, SBA_Aviso fila, SBA_DisparoAviso disparo, SBA_AccionPendiente pendiente)
+        {
             SAAviso aviso = SAAviso.DeBD(fila, dc);
-            _Responder(new SAEvento_NuevaAccionPendiente
+            return new SAEvento_NuevaAccionPendiente
             {
                 Aviso = aviso,
                 AccionPendiente = new SAAccion_Pendiente
                 {
                     IDAccionPendiente = pendiente.ID,
-                    IDTipoAccion = tipoAccion.ID,
+                    IDTipoAccion = pendiente.IDTipoAccion,
                     DisparoAviso = Disparo(disparo),
                     Destinos = aviso.Destinos
                 },
                 AccionesRealizadas = dc.SBA_AccionRealizadas.Where(r => r.IDDisparoAviso == disparo.ID).ToList()
                     .Select(r => new SAAccion_Realizada { IDTipoAccion = r.IDTipoAccion, Fecha = r.Fecha, DisparoAviso = Disparo(disparo),
                         Realizador = SAActorAviso.De((SATipoActor)r.IDTipoRealizador, r.IDRealizador) }).ToList()
-            });
+            };
         }
 
         private static MensajeAudio Tono()

@@ -13,11 +13,11 @@ namespace PAComun.SistemaAvisos
         TRABAJADOR = Trabajador,
         Grupo = 3,
         GRUPO_TRABAJADORES = Grupo,
+        Perfil = Grupo,
         Recurso = 4,
         Zona = 5,
         Sistema = 6,
         TodosTrabajadores = 7,
-        Perfil = 8,
         SuperOK = 9
     }
 
