@@ -165,7 +165,7 @@ namespace Host
         {
             var ventana = (Form)Activator.CreateInstance(apartado.ClaseFormulario);
             ventana.Show();
-            if (ventana is PGIReceptorEventos receptor && ventana.GetType().GetProperty("RequiereConexionConServidor")?.GetValue(ventana) is true)
+            if (ventana is PGIReceptorEventos receptor && receptor.RequiereConexionConServidor)
                 ServidorAvisos.EnviarAccionesPendientes(evento => BeginInvoke(new Action(() => Entregar(receptor, evento))));
             return ventana;
         }

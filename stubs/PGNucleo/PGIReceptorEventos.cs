@@ -1,4 +1,5 @@
-// Stand-in for PGNucleo's PGIReceptorEventos (host framework): a window that receives the server events of the types it names.
+// Stand-in for PGNucleo's PGIReceptorEventos (host framework): a window that receives the server events of the types it names; one that
+// requires the server is sent what is pending when it opens.
 using System;
 using System.Collections.Generic;
 
@@ -8,5 +9,6 @@ namespace PGNucleo
     {
         List<Type> ClasesEventoRecepcion { get; }
         void ProcesarEvento(PGEvento evento);
+        bool RequiereConexionConServidor { get; }
     }
 }
