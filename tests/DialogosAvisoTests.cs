@@ -28,6 +28,7 @@ namespace Modulo_Avisos.Tests
         private object _ValorParametro = 15;
         private List<string> _MotivosOfrecidos;
         private Func<FParametrosMotivos, bool> _Motivos = m => Motivo(m, 2);
+        private readonly List<string> _Listados = new List<string>();
 
         public DialogosAvisoTests()
         {
@@ -50,7 +51,29 @@ namespace Modulo_Avisos.Tests
                 buscador.Seleccion.AddRange(buscador.Resultados.Rows.Cast<DataRow>().Where(r => ids.Contains(Convert.ToInt32(r["ID"]))));
                 return ids.Length == 0 ? DialogResult.Cancel : DialogResult.OK;
             };
+            Elegir(menu, texto);
+        }
+
+        private static void Elegir(KryptonContextMenu menu, string texto) =>
             menu.Items.OfType<KryptonContextMenuItems>().SelectMany(i => i.Items).OfType<KryptonContextMenuItem>().First(i => i.Text == texto).PerformClick();
+
+        // The user searches the actors with the name empty, then typing part of one, and takes the rows the search lists.
+        private void Actores(KryptonContextMenu menu, string texto, string nombre)
+        {
+            PGBuscador.MostrarModal = v =>
+            {
+                var buscador = (PGVentanaBuscador)v;
+                foreach (string escrito in new[] { "", nombre })
+                {
+                    C<TextBox>(buscador, "Nombre").Text = escrito;
+                    C<TextBox>(buscador, "Nombre").Modified = true;
+                    buscador.Buscar();
+                    _Listados.Add(string.Join(", ", buscador.Resultados.Rows.Cast<DataRow>().Select(r => r["Nombre"])));
+                }
+                buscador.Seleccion.AddRange(buscador.Resultados.Rows.Cast<DataRow>());
+                return DialogResult.OK;
+            };
+            Elegir(menu, texto);
         }
 
         private static void Programar(Control f, Periodicidad tiempo, PGRangoFecha intervalo, int periodicidad, params object[] dias)
@@ -125,7 +148,8 @@ namespace Modulo_Avisos.Tests
         {
             var f = new FNuevoAviso(null) { DC = new BDDataContext() };
             f.Aviso = new SAAviso { IDTipoAviso = 2, TipoAsignacion = SATipoAsignacionAviso.Terminal, Prioridad = -1 };
-            Responder(c => usuario((FNuevoAviso)c));
+            if (usuario != null)
+                Responder(c => usuario((FNuevoAviso)c));
             aceptada = Mostrar(f, f.LeerDatos, f.ValidarDatos);
             return f;
         }
@@ -270,7 +294,7 @@ namespace Modulo_Avisos.Tests
         }
 
         [Fact]
-        public void EditarTarea_CambiaProgramacionYMotivoYQuitaUnDestino()
+        public void EditarTarea_CambiaProgramacionYMotivoYQuitaYAñadeDestinosYReferencias()
         {
             var dc = new BDDataContext();
             var desde = DateTime.Today.AddDays(-7).AddHours(8);
@@ -289,12 +313,22 @@ namespace Modulo_Avisos.Tests
                 C<KryptonButton>(c, "_BConfigMotivos").PerformClick();
                 Programar(c, Periodicidad.DiasSemanas, null, 1, DayOfWeek.Friday);
                 Menu(C<KryptonHeaderGroup>(c, "_HGClienteZona").KryptonContextMenu, "Zonas", 21);
-                Menu(C<KryptonHeaderGroup>(c, "_HGDestino").ButtonSpecs[0].KryptonContextMenu, R.FNuevoAviso_Trabajadores); // its SQL search finds nothing here
+                var destinos = C<KryptonHeaderGroup>(c, "_HGDestino").ButtonSpecs[0].KryptonContextMenu;
+                Actores(destinos, R.FNuevoAviso_Trabajadores, "torres");
+                Actores(destinos, R.FNuevoAviso_GruposDeTrabajadores, "ma");
+                Actores(C<KryptonHeaderGroup>(c, "_HGClienteZona").KryptonContextMenu, "Clientes", "martinez");
                 return true;
             });
 
             Assert.True(Mostrar(f, f.LeerDatos, f.ValidarDatos));
-            Assert.Equal(new[] { SAActorAviso.De(SATipoActor.Trabajador, 2001) }, aviso.Destinos);
+            Assert.Equal(new[]
+            {
+                "Laura Gómez Vidal, Pedro Díaz Castro, Ana Romero Gil, Luis Torres Marín, Elena Navarro Ortiz, Rosa Molina Prieto", "Luis Torres Marín",
+                "Enfermería, Médicos, Limpieza, Mantenimiento, Supervisión, Jefatura de enfermería, Voluntarios", "Mantenimiento",
+                "María García López, José Martínez Ruiz, Carmen Sánchez Pérez", "José Martínez Ruiz",
+            }, _Listados);
+            Assert.Equal(new[] { SAActorAviso.De(SATipoActor.Trabajador, 2001), SAActorAviso.De(SATipoActor.Trabajador, 2004), SAActorAviso.De(SATipoActor.Grupo, 4) }, aviso.Destinos);
+            Assert.Equal(new[] { 1002 }, f.BDActoresAsignados.Select(a => a.IDActor));
             Assert.Equal(new[] { "Aseo personal" }, _MotivosOfrecidos);
             Assert.Equal(30.0, aviso.Motivo.ListaParametros.Single().Valor);
             var periodico = (SAProgramacionAviso_Periodico)aviso.Programacion;
@@ -302,6 +336,25 @@ namespace Modulo_Avisos.Tests
             Assert.Equal(new List<DayOfWeek> { DayOfWeek.Friday }, periodico.DiasSemana);
             Assert.Equal(desde, periodico.RangoFechas.Desde);
             Assert.Equal(new[] { 21 }, f.BDZonasAsignadas.Select(z => z.ID));
+        }
+
+        // Shown modally with nobody answering for the user, as a user meets it: the form's own buttons can be pressed.
+        [Fact]
+        public void NuevaTarea_MostradaModalTieneSusBotonesActivos()
+        {
+            bool? activo = null;
+            var reloj = new Timer { Interval = 50 };
+            reloj.Tick += (s, e) =>
+            {
+                reloj.Stop();
+                var dialogo = Application.OpenForms.OfType<PGDialogoModal>().Single();
+                activo = C<KryptonButton>(dialogo, "_BConfigTipoTrab").Enabled;
+                dialogo.Close();
+            };
+            reloj.Start();
+            NuevaTarea(null, out bool aceptada);
+            Assert.False(aceptada);
+            Assert.True(activo);
         }
     }
 }

@@ -1,4 +1,5 @@
-// Stand-in for Krypton's KryptonHeader: a bar that shows an image, Values.Heading (bold), Values.Description and, on the right, buttons.
+// Stand-in for Krypton's KryptonHeader: a bar that shows an image, Values.Heading (bold), Values.Description and, on the right, buttons;
+// a mouse button released on its heading or description is released on the bar (a header group shows its menu).
 using System.Drawing;
 using System.Windows.Forms;
 
@@ -22,6 +23,8 @@ namespace ComponentFactory.Krypton.Toolkit
             Controls.Add(_Titulo);
             Controls.Add(_Imagen);
             Controls.Add(Botones);
+            _Titulo.MouseUp += (s, e) => OnMouseUp(e);
+            _Descripcion.MouseUp += (s, e) => OnMouseUp(e);
         }
 
         public HeaderValues Values { get; }

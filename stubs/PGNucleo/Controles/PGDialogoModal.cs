@@ -98,6 +98,13 @@ namespace PGNucleo
             return _aceptado;
         }
 
+        // Mono's ShowDialog disables every other Form, the embedded one too: once shown, its content is enabled again.
+        protected override void OnShown(EventArgs e)
+        {
+            base.OnShown(e);
+            Control.Enabled = true;
+        }
+
         private bool PuedeCancelar() => OnCancelar == null || OnCancelar.GetInvocationList().Cast<Delegate_General>().All(d => d(this));
 
         protected override void OnFormClosing(FormClosingEventArgs e)
