@@ -1,6 +1,8 @@
 using PGNucleo;
 using PGNucleo.Clases.Areas.PGBuscador;
+using System;
 using System.Collections.Generic;
+using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using Xunit;
@@ -66,8 +68,30 @@ namespace Modulo_Avisos.Tests
                     Assert.NotEmpty(v.Config.CamposBusqueda);
                     Assert.NotEmpty(v.Config.CamposResultado);
                     Assert.Contains("SELECT", v.Consulta);
-                    Assert.Equal(0, v.Resultados.Rows.Count);
+                    Assert.Equal(0, v.Resultados?.Rows.Count ?? 0); // 6001 does not search without its required date range
                 });
+            }
+        }
+
+        [Fact]
+        public void ElInformeDeAlarmasPorClienteNoBuscaSinSuFechaDeInicio()
+        {
+            using (var entorno = new Entorno())
+            {
+                var visor = entorno.Principal.AbrirVistaInforme(entorno.Principal.Modulos.Single().VistasInforme.Single(v => v.ID == 6002), false);
+                var buscados = visor.Resultados; // searched on opening, with its dates filled
+                Assert.NotNull(buscados);
+                var inicio = (TextBox)visor.Controls.Find("@FECHAINI", true).Single();
+                inicio.Text = "";
+                inicio.Modified = true;
+                visor.EjecutarBusqueda();
+                Assert.Same(buscados, visor.Resultados);
+                Assert.Equal(Color.MistyRose, inicio.BackColor);
+                inicio.Text = DateTime.Today.ToString("d");
+                inicio.Modified = true;
+                visor.EjecutarBusqueda();
+                Assert.NotSame(buscados, visor.Resultados);
+                Assert.Equal(SystemColors.Window, inicio.BackColor);
             }
         }
     }

@@ -1,5 +1,6 @@
 // Stand-in for PGNucleo's search window (host framework): shows a PGConfigBuscador (title, description, its search fields with their
-// values, the query it would send, the result columns) and the rows it finds; as a search dialog it returns the chosen rows.
+// values, the query it would send, the result columns) and the rows it finds, refusing to search while a field marked Obligatorio is
+// empty (the field is marked); as a search dialog it returns the chosen rows.
 using System.Collections.Generic;
 using System.Data;
 using System.Drawing;
@@ -76,7 +77,7 @@ namespace PGNucleo
             foreach (PGCampoBusqueda campo in config.CamposBusqueda)
             {
                 _PanelCampos.Controls.Add(new Label { Text = (campo.Titulo ?? campo.Campo) + (campo.Obligatorio ? " *" : ""), AutoSize = true, Margin = new Padding(6, 6, 0, 0) });
-                TextBox texto = new TextBox { Width = 140 };
+                TextBox texto = new TextBox { Name = campo.Campo, Width = 140 };
                 _Ayuda.SetToolTip(texto, campo.TextoAyuda);
                 _Textos.Add(campo, texto);
                 _PanelCampos.Controls.Add(texto);
@@ -103,6 +104,10 @@ namespace PGNucleo
                 par.Key.Texto = par.Value.Text;
             }
             MostrarValores();
+            if (Config.CamposBusqueda.Any(c => c.Obligatorio && !c.TieneValor))
+            {
+                return;
+            }
             Resultados = Config.Buscar();
             _Rejilla.DataSource = Resultados;
             _TConsulta.Text = Consulta;
@@ -114,6 +119,7 @@ namespace PGNucleo
             {
                 par.Value.Text = par.Key.Texto;
                 par.Value.Modified = false;
+                par.Value.BackColor = par.Key.Obligatorio && !par.Key.TieneValor ? Color.MistyRose : SystemColors.Window;
             }
         }
 
