@@ -314,5 +314,22 @@ namespace Modulo_Avisos.Tests
                 monitor.Close();
             }
         }
+
+        // An alarm's information takes several lines in the list: its row holds them all.
+        [Fact]
+        public void LaFilaDeUnaAlarmaMuestraTodasLasLineasDeSuInformacion()
+        {
+            using (var entorno = new Entorno("laura"))
+            {
+                var monitor = Abrir(entorno);
+                entorno.Principal.Dispositivos.Llamar(101);
+                Application.DoEvents();
+                var lista = C<DataGridView>(monitor, "_DGVListaElementos");
+                string informacion = lista.Rows[0].Cells["_ColInformacion"].Value.ToString();
+                Assert.True(informacion.Split('\n').Length > 1);
+                Assert.True(lista.Rows[0].Height > TextRenderer.MeasureText(informacion, lista.Font).Height); // its lines and the margins around them
+                monitor.Close();
+            }
+        }
     }
 }
