@@ -106,6 +106,7 @@ namespace Modulo_Avisos.Tests
                     {
                         case Ventanas.FTipoMotivo motivo when Campo(motivo, "Nombre").Valor == null:
                             Campo(motivo, "Nombre").Valor = "Desorientación";
+                            Campo(motivo, "Descripcion").Valor = "No reconoce el lugar o la hora";
                             Campo(motivo, "Alarmas").Valor = true;
                             Campo(motivo, "AsignarAEnfermeras").Valor = true;
                             Pulsar(motivo, "pgControlPanelGestion1", "BotonNuevo");
@@ -145,6 +146,7 @@ namespace Modulo_Avisos.Tests
                     var nuevo = SAMotivoCodificacion.DeBD(dc.SBA_TipoMotivoAccions.Single(x => x.Nombre == "Desorientación"));
                     Assert.Equal(SBA_TipoTrabajador.EnumTipoSistema.Enfermera, nuevo.QuienLoTieneAsignado.Keys.Single());
                     Assert.True(nuevo.Alarmas && !nuevo.Tareas);
+                    Assert.Equal("No reconoce el lugar o la hora", nuevo.Descripcion);
                     var parametro = nuevo.ListaParametros.Single();
                     Assert.Equal("Estado", parametro.Nombre);
                     Assert.Equal("Confuso", parametro.InfoValorParametro);

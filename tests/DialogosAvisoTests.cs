@@ -26,6 +26,7 @@ namespace Modulo_Avisos.Tests
         private readonly Queue<DateTime> _Fechas = new Queue<DateTime>();
         private int _TipoTrabajador = 1;
         private object _ValorParametro = 15;
+        private readonly List<string> _ErroresParametro = new List<string>();
         private List<string> _MotivosOfrecidos;
         private Func<FParametrosMotivos, bool> _Motivos = m => Motivo(m, 2);
         private readonly List<string> _Listados = new List<string>();
@@ -105,7 +106,10 @@ namespace Modulo_Avisos.Tests
                 else if (g["Fecha"] != null)
                     g["Fecha"].Valor = _Fechas.Dequeue();
                 else
-                    g.Configuracion[0].Valor = _ValorParametro;
+                {
+                    _ErroresParametro.Add(g.Configuracion[0].Error);
+                    g.Configuracion[0].Valor = _ValorParametro is object[] valores ? valores[_ErroresParametro.Count - 1] : _ValorParametro;
+                }
                 return true;
             };
         }
@@ -305,7 +309,7 @@ namespace Modulo_Avisos.Tests
                 Motivo = SAMotivoCodificacion.DeBD(dc.SBA_TipoMotivoAccions.First(m => m.ID == 2)),
                 Programacion = new SAProgramacionAviso_Periodico { TipoPeriodicidad = Periodicidad.Dias, RangoFechas = new PGRangoFecha(desde, null) },
             };
-            _ValorParametro = 30;
+            _ValorParametro = new object[] { 90, 30 }; // out of its range 1 to 60 first
             var f = new FEditaAviso { Aviso = aviso, DC = dc };
             Responder(c =>
             {
@@ -331,6 +335,7 @@ namespace Modulo_Avisos.Tests
             Assert.Equal(new[] { 1002 }, f.BDActoresAsignados.Select(a => a.IDActor));
             Assert.Equal(new[] { "Aseo personal" }, _MotivosOfrecidos);
             Assert.Equal(30.0, aviso.Motivo.ListaParametros.Single().Valor);
+            Assert.Equal(new[] { null, "El valor está fuera del rango permitido" }, _ErroresParametro);
             var periodico = (SAProgramacionAviso_Periodico)aviso.Programacion;
             Assert.Equal(Periodicidad.DiasSemanas, periodico.TipoPeriodicidad);
             Assert.Equal(new List<DayOfWeek> { DayOfWeek.Friday }, periodico.DiasSemana);

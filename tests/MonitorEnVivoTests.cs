@@ -372,7 +372,7 @@ namespace Modulo_Avisos.Tests
         }
 
         [Fact]
-        public void J23_AlCambiarDeSesionSeQuitanLasAlarmasQueNoSonDelNuevoTrabajadorYTrasElAdministradorTieneSuRegistroYSusTareas()
+        public void J23_AlCambiarDeSesionSeQuitanLasAlarmasQueNoSonDelNuevoTrabajadorLleganLasSuyasYTrasElAdministradorTieneSuRegistroYSusTareas()
         {
             using (var entorno = new Entorno("laura"))
             {
@@ -382,13 +382,14 @@ namespace Modulo_Avisos.Tests
                 var monitor = Abrir(entorno, enviados);
                 Crear(entorno, 3, SAActorAviso.De(SATipoActor.Trabajador, 2001), 11, 1);
                 Crear(entorno, 3, SAActorAviso.De(SATipoActor.Grupo, 2), 21, 1);
+                Crear(entorno, 3, SAActorAviso.De(SATipoActor.Trabajador, 2002), 12, 1);
                 entorno.Principal.Dispositivos.Llamar(1111);
                 Esperar();
                 Assert.Equal(3, Pendientes(monitor).Count);
 
                 entorno.Principal.CambiarSesion("pedro");
                 Esperar();
-                Assert.Equal(new object[] { 21, 111 }, Pendientes(monitor).Select(o => o.Zona.Valor));
+                Assert.Equal(new object[] { 21, 111, 12 }, Pendientes(monitor).Select(o => o.Zona.Valor));
                 Pulsar(monitor, Pendientes(monitor)[0]);
                 Assert.Equal(2002, enviados.OfType<SAEvento_RealizarAccion>().Single().AccionRealizada.Realizador.ID);
 

@@ -7,6 +7,7 @@ namespace BD
     {
         public int ID { get; set; }
         public string Nombre { get; set; }
+        public string Descripcion { get; set; }
         public bool? Activo { get; set; }
         public int Prioridad { get; set; }
         public string CodigoTelefonico { get; set; }

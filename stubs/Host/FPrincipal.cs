@@ -68,7 +68,7 @@ namespace Host
             }
         }
 
-        /// <summary>Another user signs in at this post: the session changes and the open windows are told, as the host does.</summary>
+        /// <summary>Another user signs in at this post: the session changes and the open windows are told, as the host does; those that need the server are then sent the live pending actions, as on opening.</summary>
         public void CambiarSesion(string usuario)
         {
             var anterior = Sesion;
@@ -78,6 +78,8 @@ namespace Host
                 Sesion.PermisoApartado[permiso.Key] = permiso.Value;
             foreach (var ventana in Application.OpenForms.OfType<PGVentanaCliente>().ToList())
                 ventana.OnSesionCambiada(anterior.IDUsuario, Sesion.IDUsuario);
+            foreach (var receptor in Application.OpenForms.OfType<PGIReceptorEventos>().Where(x => x.RequiereConexionConServidor).ToList())
+                ServidorAvisos.EnviarAccionesPendientes(evento => BeginInvoke(new Action(() => Entregar(receptor, evento))));
         }
 
         private readonly Dictionary<object, PGModulo> _ModuloDe = new Dictionary<object, PGModulo>();

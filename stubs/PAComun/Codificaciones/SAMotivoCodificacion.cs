@@ -22,6 +22,7 @@ namespace PAComun.Clases.NewSistemaCodificaciones.MotivosCodificacion
 
         public int ID { get; set; }
         public string Nombre { get; set; }
+        public string Descripcion { get; set; }
         public string CodigoTelefonico { get; set; }
         public bool Activo { get; set; } = true;
         public bool RealizarEnHabitacion { get; set; }
@@ -48,6 +49,7 @@ namespace PAComun.Clases.NewSistemaCodificaciones.MotivosCodificacion
             {
                 ID = motivo.ID,
                 Nombre = motivo.Nombre,
+                Descripcion = motivo.Descripcion,
                 CodigoTelefonico = motivo.CodigoTelefonico,
                 Activo = motivo.Activo ?? true,
                 RealizarEnHabitacion = motivo.RealizarEnHabitacion,
@@ -105,6 +107,7 @@ namespace PAComun.Clases.NewSistemaCodificaciones.MotivosCodificacion
                 ID = fila.ID;
             }
             fila.Nombre = Nombre;
+            fila.Descripcion = Descripcion;
             fila.CodigoTelefonico = string.IsNullOrEmpty(CodigoTelefonico) ? null : CodigoTelefonico;
             fila.Activo = Activo;
             fila.RealizarEnHabitacion = RealizarEnHabitacion;

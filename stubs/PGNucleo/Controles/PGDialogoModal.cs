@@ -1,4 +1,5 @@
-// Stand-in for PGNucleo's PGDialogoModal (host framework): shows a control in a modal dialog with Aceptar/Cancelar; OnAceptar/OnCancelar may refuse.
+// Stand-in for PGNucleo's PGDialogoModal (host framework): shows a control in a modal dialog with Aceptar/Cancelar; OnAceptar/OnCancelar may refuse,
+// and a GestorClase shown in it whose fields don't validate (each showing its error).
 using System;
 using System.Drawing;
 using System.Linq;
@@ -92,7 +93,7 @@ namespace PGNucleo
 
         private bool Aceptar()
         {
-            _aceptado = OnAceptar == null || OnAceptar.GetInvocationList().Cast<Delegate_General>().All(d => d(this));
+            _aceptado = !(Control is GestorClase gestor && !gestor.ValidarCampos()) && (OnAceptar == null || OnAceptar.GetInvocationList().Cast<Delegate_General>().All(d => d(this)));
             if (_aceptado && Modal)
                 Close();
             return _aceptado;
