@@ -1,7 +1,8 @@
 // Stand-in for the host's main window (PGNucleo): lists the sections, modules, screens, report views and actions found in the
 // module assembly, asks the licence stand-in before opening anything of a module that requires a licence, and is the container
 // (PGIContenedorCliente) of the windows it opens: session, events to the server and back to the windows (a pending action only
-// where it is addressed to the session), the live pending actions to a window that needs the server when it opens, the one-minute timer.
+// where it is addressed to the session), the live pending actions to a window that needs the server when it opens or the session
+// changes, the one-minute timer.
 using BD;
 using PAComun.Clases.Areas.SistemaAvisos.Eventos;
 using PAComun.ServicioAlarmas;
@@ -78,8 +79,8 @@ namespace Host
                 Sesion.PermisoApartado[permiso.Key] = permiso.Value;
             foreach (var ventana in Application.OpenForms.OfType<PGVentanaCliente>().ToList())
                 ventana.OnSesionCambiada(anterior.IDUsuario, Sesion.IDUsuario);
-            foreach (var receptor in Application.OpenForms.OfType<PGIReceptorEventos>().Where(x => x.RequiereConexionConServidor).ToList())
-                ServidorAvisos.EnviarAccionesPendientes(evento => BeginInvoke(new Action(() => Entregar(receptor, evento))));
+            foreach (var ventana in Application.OpenForms.Cast<Form>().ToList())
+                EnviarAccionesPendientes(ventana);
         }
 
         private readonly Dictionary<object, PGModulo> _ModuloDe = new Dictionary<object, PGModulo>();
@@ -167,9 +168,15 @@ namespace Host
         {
             var ventana = (Form)Activator.CreateInstance(apartado.ClaseFormulario);
             ventana.Show();
+            EnviarAccionesPendientes(ventana);
+            return ventana;
+        }
+
+        // A window that needs the server is sent the live pending actions, each delivered as a new one is.
+        private void EnviarAccionesPendientes(Form ventana)
+        {
             if (ventana is PGIReceptorEventos receptor && receptor.RequiereConexionConServidor)
                 ServidorAvisos.EnviarAccionesPendientes(evento => BeginInvoke(new Action(() => Entregar(receptor, evento))));
-            return ventana;
         }
 
         /// <summary>Opens a report view in the viewer, as the host does once the licence check has passed.</summary>

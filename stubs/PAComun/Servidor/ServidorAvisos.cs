@@ -1,6 +1,6 @@
 // Stand-in for the alarm server (it commands terminals and phones, none of which exist here): the host's container hands it each
 // event a window sends; it does the server's part on the BD stand-in and sends its answers back through the container, and a
-// window that needs the server, when it opens, the live pending actions.
+// window that needs the server, when it opens or its post's session changes, the live pending actions.
 // No voice engine is installed, so voice requests get no answer; a prerecorded message asked for comes as a short tone.
 using BD;
 using PAComun.Clases.Areas.Servicios.Servicio_AlarmasResidenciales.Eventos;
@@ -133,7 +133,7 @@ namespace PAComun.ServicioAlarmas
             _Responder(AccionPendiente(dc, fila, disparo, pendiente));
         }
 
-        /// <summary>A window that needs the server opens: it is sent the live pending actions, as new ones are sent.</summary>
+        /// <summary>A window that needs the server opens, or its post's session changes: it is sent the live pending actions, as new ones are sent.</summary>
         public void EnviarAccionesPendientes(Action<PGEvento> enviar)
         {
             using (BDDataContext dc = new BDDataContext())
