@@ -16,11 +16,10 @@ namespace Modulo_Avisos.Tests
     public class ConfiguracionTests
     {
         // Screen 6002 as the module declares it, granted and opened by the host.
-        static FConfiguracion Abrir(Entorno entorno)
+        static FConfiguracion Abrir(Entorno entorno, bool eliminar = true)
         {
-            var apartado = new PGApartado { ID = 6002, Nombre = "Configuración", ClaseFormulario = typeof(FConfiguracion) };
-            entorno.Principal.Sesion.Apartados.Add(apartado);
-            entorno.Principal.Sesion.PermisoApartado[apartado] = new PGPermiso { Eliminar = true };
+            var apartado = entorno.Principal.Sesion.Apartados.Single(a => a.ID == 6002);
+            entorno.Principal.Sesion.PermisoApartado[apartado] = new PGPermiso { Eliminar = eliminar };
             var ventana = (FConfiguracion)entorno.Principal.AbrirApartado(apartado);
             Application.DoEvents();
             return ventana;
@@ -282,6 +281,24 @@ namespace Modulo_Avisos.Tests
                     Assert.Equal(2, dc.SBA_TipoMotivoAccion_TipoTrabajadors.Count(x => x.IDTipoMotivoAccion == 3 && x.IDTipoTrabajador == 4));
                     Assert.False(dc.SBA_TipoMotivoAccions.Single(x => x.ID == 2).Activo);
                 }
+                ventana.Close();
+            }
+        }
+
+        [Fact]
+        public void SinPermisoDeEliminarElMotivoNoSeBorra()
+        {
+            using (var entorno = new Entorno("laura"))
+            {
+                var ventana = Abrir(entorno, eliminar: false);
+                var grid = Motivos(ventana);
+                Seleccionar(grid, "Aseo personal");
+                Pulsar(ventana, "_PanelMotivos", "BotonEliminar");
+                Guardar(ventana);
+
+                Assert.EndsWith("No tiene permiso para eliminar motivos", entorno.Mensajes.Single());
+                Assert.Contains("Aseo personal", Visibles(grid));
+                Assert.True(new BDDataContext().SBA_TipoMotivoAccions.Single(x => x.ID == 2).Activo);
                 ventana.Close();
             }
         }

@@ -148,20 +148,20 @@ namespace Modulo_Avisos.Tests
             }
         }
 
-        private FNuevoAviso NuevaTarea(Func<FNuevoAviso, bool> usuario, out bool aceptada)
+        private FNuevoAviso NuevaTarea(Func<FNuevoAviso, bool> usuario, out bool aceptada, SAAviso aviso = null)
         {
             var f = new FNuevoAviso(null) { DC = new BDDataContext() };
-            f.Aviso = new SAAviso { IDTipoAviso = 2, TipoAsignacion = SATipoAsignacionAviso.Terminal, Prioridad = -1 };
+            f.Aviso = aviso ?? new SAAviso { IDTipoAviso = 2, TipoAsignacion = SATipoAsignacionAviso.Terminal, Prioridad = -1 };
             if (usuario != null)
                 Responder(c => usuario((FNuevoAviso)c));
             aceptada = Mostrar(f, f.LeerDatos, f.ValidarDatos);
             return f;
         }
 
-        // The user selects a destination and presses Supr.
-        private static void Suprimir(Control f, string destino)
+        // The user selects a destination (or a reference) and presses Supr.
+        private static void Suprimir(Control f, string destino, string lista = "_LBDestinos")
         {
-            var destinos = C<ListBox>(f, "_LBDestinos");
+            var destinos = C<ListBox>(f, lista);
             destinos.SelectedItem = destino;
             typeof(Control).GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(destinos, new object[] { new KeyEventArgs(Keys.Delete) });
         }
@@ -277,6 +277,29 @@ namespace Modulo_Avisos.Tests
         }
 
         [Fact]
+        public void NuevaTarea_DeUnAvisoConDestinosLosMuestra_YQuitarUnaReferenciaNoQuitaOtraQueLaContiene()
+        {
+            using (var dc = new BDDataContext())
+            {
+                dc.PAC_Personas.InsertOnSubmit(new PAC_Persona { ID = 1004, NombreCompleto = "María García", Activo = true });
+                dc.CLI_Clientes.InsertOnSubmit(new CLI_Cliente { IDPersona = 1004 });
+                dc.SubmitChanges();
+            }
+            var aviso = new SAAviso { IDTipoAviso = 2, Destinos = { SAActorAviso.De(SATipoActor.Trabajador, 2001), SAActorAviso.De(SATipoActor.Grupo, 1) } };
+            List<string> destinos = null;
+            var f = NuevaTarea(t =>
+            {
+                destinos = C<ListBox>(t, "_LBDestinos").Items.Cast<string>().ToList();
+                Menu(C<KryptonDropButton>(t, "_BAñadirReferencia").KryptonContextMenu, "Clientes", 1001, 1004);
+                Suprimir(t, "María García", "_LBReferencias");
+                return false;
+            }, out _, aviso);
+
+            Assert.Equal(new[] { "Laura Gómez Vidal", "Enfermería" }, destinos);
+            Assert.Equal(new[] { 1001 }, f.BDActoresAsignados.Select(a => a.IDActor));
+        }
+
+        [Fact]
         public void ParametrosMotivos_OfreceLosActivosDelTipoYExigeLosObligatorios()
         {
             _TipoTrabajador = 4;
@@ -311,6 +334,7 @@ namespace Modulo_Avisos.Tests
             };
             _ValorParametro = new object[] { 90, 30 }; // out of its range 1 to 60 first
             var f = new FEditaAviso { Aviso = aviso, DC = dc };
+            (object, object) referencias = default;
             Responder(c =>
             {
                 Suprimir(c, "Enfermería");
@@ -321,6 +345,8 @@ namespace Modulo_Avisos.Tests
                 Actores(destinos, R.FNuevoAviso_Trabajadores, "torres");
                 Actores(destinos, R.FNuevoAviso_GruposDeTrabajadores, "ma");
                 Actores(C<KryptonHeaderGroup>(c, "_HGClienteZona").KryptonContextMenu, "Clientes", "martinez");
+                var clienteZona = C<GestorClase>(c, "_GCClienteZona");
+                referencias = (clienteZona["Cliente"].Valor, clienteZona["Zona"].Valor);
                 return true;
             });
 
@@ -341,6 +367,7 @@ namespace Modulo_Avisos.Tests
             Assert.Equal(new List<DayOfWeek> { DayOfWeek.Friday }, periodico.DiasSemana);
             Assert.Equal(desde, periodico.RangoFechas.Desde);
             Assert.Equal(new[] { 21 }, f.BDZonasAsignadas.Select(z => z.ID));
+            Assert.Equal(("María García López (Habitación 101), José Martínez Ruiz", "Habitación 101, Habitación 201"), referencias);
         }
 
         // Shown modally with nobody answering for the user, as a user meets it: the form's own buttons can be pressed.

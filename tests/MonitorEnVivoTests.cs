@@ -3,9 +3,11 @@ using ComponentFactory.Krypton.Toolkit;
 using Modulo_Avisos.Clases;
 using PAComun.Clases.Areas.Servicios.Servicio_AlarmasResidenciales.ConfiguracionServicio;
 using PAComun.Clases.Areas.Servicios.Servicio_AlarmasResidenciales.Enum;
+using PAComun.Clases.Areas.Servicios.Servicio_AlarmasResidenciales.Eventos;
 using PAComun.Clases.Areas.SistemaAvisos.Clases.SAProgramacionAviso;
 using PAComun.Clases.NewSistemaCodificaciones.Eventos;
 using PAComun.Clases.NewSistemaCodificaciones.MotivosCodificacion;
+using PAComun.Clases.NewSistemaCodificaciones.Presencia;
 using PAComun.SistemaAvisos;
 using PAComun.Zonas;
 using PGNucleo;
@@ -312,6 +314,13 @@ namespace Modulo_Avisos.Tests
                 Esperar();
                 Assert.Empty(Pendientes(monitor));
                 Assert.Empty(EnPlano(monitor));
+
+                // One reported by a terminal that is no longer in the configuration.
+                var otra = SAPresencia.DeBD(new BDDataContext().SBA_Presencias.Single(p => p.UUIDInterno == uuid));
+                (otra.UUIDInternoPresencia, otra.IdTerminal, otra.Accion) = (Guid.NewGuid(), 999, SAPresencia.TipoPresencia.inicio);
+                entorno.Principal.EntregarEvento(new PAEvento_NotificarEstadoPresencias { Accion = PAEvento_NotificarEstadoPresencias.TipoAccion.Nuevo, PresenciaModificada = otra });
+                Esperar();
+                Assert.Single(Pendientes(monitor));
                 monitor.Close();
             }
         }

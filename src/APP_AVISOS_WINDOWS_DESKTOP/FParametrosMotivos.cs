@@ -296,6 +296,7 @@ namespace Modulo_Avisos
                 par.Valor = objeto;
             }
 
+            dialogo.Dispose();
             _DGParametros.Rows[dgvr.Index].Cells[1].Value = par.InfoValorParametro;
         }
 

@@ -386,6 +386,11 @@ namespace Modulo_Avisos
         {
             if (_DGVMotivos.SelectedRows.Count == 0) return;
             if (_DGVMotivos.SelectedRows[0].Index == -1) return;
+            if (!_PermisoEliminar)
+            {
+                PGMessageBox.Avisar("No tiene permiso para eliminar motivos");
+                return;
+            }
 
             int rowIndex = _DGVMotivos.SelectedRows[0].Index;
             var motivo = _DGVMotivos.Rows[rowIndex].Tag as SAMotivoCodificacion;

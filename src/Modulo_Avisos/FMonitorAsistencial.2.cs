@@ -172,9 +172,9 @@ namespace Modulo_Avisos
 
                 
             }
-            catch
+            catch (Exception ex)
             {
-
+                PGLog.LogError("No se ha podido leer la configuración de presencias", ex);
             }
 
         }

@@ -88,7 +88,7 @@ namespace Modulo_Avisos
                     idEntidadTrabajador = null;
 
                 }
-                else
+                else if (ContenedorCliente.Sesion.EsUsuarioAdministrador != true)
                 {
                     idEntidadTrabajador = ContenedorCliente.Sesion.IDTrabajador;
                 }

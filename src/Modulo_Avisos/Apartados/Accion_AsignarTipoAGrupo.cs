@@ -113,10 +113,11 @@ namespace Modulo_Avisos
 
                 entidadActual.AsignarTipoTrabajador(bd, tipo);
 
-                if (bd.GetChangeSet().Inserts.Count > 0 || bd.GetChangeSet().Deletes.Count > 0 || bd.GetChangeSet().Updates.Count > 0)
-                    PGFContenedorCliente.IContenedorCliente.EnviarEventoAlServidor(new PAEvento_TrabajadoresModificados());
+                bool hayCambios = bd.GetChangeSet().Inserts.Count > 0 || bd.GetChangeSet().Deletes.Count > 0 || bd.GetChangeSet().Updates.Count > 0;
 
                 bd.SubmitChanges();
+                if (hayCambios)
+                    PGFContenedorCliente.IContenedorCliente.EnviarEventoAlServidor(new PAEvento_TrabajadoresModificados());
                 _gestor.Dispose();
                 dialogo.Dispose();
             }

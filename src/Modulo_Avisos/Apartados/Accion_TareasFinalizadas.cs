@@ -87,7 +87,7 @@ namespace Modulo_Avisos
                     idEntidadTrabajador = null;
 
                 }
-                else
+                else if (ContenedorCliente.Sesion.EsUsuarioAdministrador != true)
                 {
                     idEntidadTrabajador = ContenedorCliente.Sesion.IDTrabajador;
                 }

@@ -274,9 +274,9 @@ namespace Modulo_Avisos
             }
 
         private void EscribirReferencias() {
-            BDDataContext dc = new BDDataContext();
-            _GCClienteZona["Cliente"].Valor = _Aviso.Referencia?.ToStringCompleto(dc, true) ?? Properties.Resources.Informacion_SinIdentificar;
-            _GCClienteZona["Zona"].Valor = _BDZonas.FirstOrDefault(z => z.ID == _Aviso.IDZona)?.Nombre ?? Properties.Resources.Informacion_SinIdentificar;
+            using BDDataContext dc = new BDDataContext();
+            _GCClienteZona["Cliente"].Valor = string.Join(", ", _BDActoresAsignados.Select(a => a.Nombre).Prepend(_Aviso.Referencia?.ToStringCompleto(dc, true) ?? Properties.Resources.Informacion_SinIdentificar));
+            _GCClienteZona["Zona"].Valor = string.Join(", ", _BDZonasAsignadas.Select(z => z.Nombre).Prepend(_BDZonas.FirstOrDefault(z => z.ID == _Aviso.IDZona)?.Nombre ?? Properties.Resources.Informacion_SinIdentificar));
             } //private void EscribirReferencias()
 
         private void EscribirDatos() {

@@ -528,6 +528,7 @@ namespace Modulo_Avisos
                 parametro.Valor = gestorClase[0].Valor;
             }
 
+            nuevoDialogo.Dispose();
             _DGParametros.Rows[filaSeleccionada.Index].Cells[1].Value = parametro.InfoValorParametro;
         }
 

@@ -283,9 +283,12 @@ namespace Modulo_Avisos
 
                 // Guardamos los cambios en la base de datos
                 SBA_Aviso bdAviso = _DC.SBA_Avisos.FirstOrDefault(avi => avi.ID == aviso.IDAviso);
-                bdAviso.Texto = aviso.Texto;
-                bdAviso.EscribirProgramacion(aviso.Programacion);
-                _DC.SubmitChanges();
+                if (bdAviso != null)
+                {
+                    bdAviso.Texto = aviso.Texto;
+                    bdAviso.EscribirProgramacion(aviso.Programacion);
+                    _DC.SubmitChanges();
+                }
 
                 dialogo.Dispose();
             }

@@ -330,7 +330,6 @@ namespace Modulo_Avisos
             else if (ObjetoPintableActual == null)
             {
                 MostrarPrimerObjetoPintable();
-                return;
             }
 
             ActualizarPropiedadesObjetoPintableEnPlano();

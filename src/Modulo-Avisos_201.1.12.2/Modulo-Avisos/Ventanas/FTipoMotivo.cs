@@ -284,7 +284,7 @@ namespace Modulo_Avisos.Ventanas
 			parametro.TipoSistemaParametro = tipoControl;
 
 			FTipoMotivoDetallesControl tipoMotivoDetallesControl = new FTipoMotivoDetallesControl(true, parametro);
-			PGDialogoModal detallesControlDialogo = new PGDialogoModal();
+			using PGDialogoModal detallesControlDialogo = new PGDialogoModal();
 			detallesControlDialogo.OnAceptar += DetallesControl_OnAceptar;
 
 			(sender as PGDialogoModal).Hide();
@@ -312,8 +312,9 @@ namespace Modulo_Avisos.Ventanas
 				}
 				panelDetallesControl.LeerDatosDeControles();
 			}
-			catch (Exception)
+			catch (Exception ex)
 			{
+				PGMessageBox.Error(ex.Message);
 				return false;
 			}
 
@@ -365,7 +366,7 @@ namespace Modulo_Avisos.Ventanas
 			SAParametroCodificacion parametro = DGV_Parametros.CurrentRow.Tag as SAParametroCodificacion;
 
 			FTipoMotivoDetallesControl panelDetallesControl = new FTipoMotivoDetallesControl(false, parametro);
-			PGDialogoModal detallesControlDialogo = new PGDialogoModal();
+			using PGDialogoModal detallesControlDialogo = new PGDialogoModal();
 			detallesControlDialogo.OnAceptar += DetallesControl_OnAceptar;
 			if (detallesControlDialogo.Mostrar("Tipo motivo", "", panelDetallesControl))
 			{

@@ -68,6 +68,7 @@ namespace Modulo_Avisos.Ventanas
         {
             _Motivo = motivo;
             _PanelParametros.Controls.Remove(_GCParametros);
+            _GCParametros?.Dispose();
             _GCParametros = new GestorClase { Name = "_GCParametros", Dock = DockStyle.Fill, TextoCabecera = Properties.Resources.Codificar_Motivo + " " + motivo?.Nombre };
             foreach (SAParametroCodificacion p in motivo?.ListaParametros.Where(x => x.Activo) ?? Enumerable.Empty<SAParametroCodificacion>())
             {

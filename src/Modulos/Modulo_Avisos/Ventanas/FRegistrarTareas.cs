@@ -136,7 +136,7 @@ namespace Modulo_Avisos.Ventanas
             {
                 // NO hay Zona, sólo cliente
                 ListaZonasEnHabitacion = new List<ParCombo>();
-                listaClientes = new List<int>() { IDCliente.Value };
+                listaClientes = IDCliente.HasValue ? new List<int>() { IDCliente.Value } : new List<int>();
 
             }
 

@@ -44,7 +44,7 @@ namespace Modulo_Avisos
                      + "     INNER JOIN SBA_TipoAviso ta ON ta.ID = d.IDTipoAviso "
                      + "     LEFT OUTER JOIN VSBA_AccionRealizada a ON d.IDDisparoAviso = a.IDDisparoAviso AND \t"
                      + "                          Acciones.IDAccionRealizada = a.IDAccionRealizada"
-                     + " WHERE (a.IDTipoAccion = (SELECT MAX(r.IDTipoAccion) \t"
+                     + " WHERE (a.IDTipoAccion IS NULL OR a.IDTipoAccion = (SELECT MAX(r.IDTipoAccion) \t"
                      + "                         FROM VSBA_AccionRealizada r \t"
                      + "                         WHERE r.IDDisparoAviso = d.IDDisparoAviso))"
                      + "            ";
@@ -458,7 +458,7 @@ namespace Modulo_Avisos
                 return "DECLARE @Total int SET @Total = (SELECT COUNT(*) " +
                 "                FROM SBA_DisparoAviso DA " +
                 "                LEFT JOIN SBA_Aviso A ON (A.ID=DA.IDAviso AND A.IDTipoReferencia = " + (int)BD.SBA_TipoActor.EnumTipoSistema.Cliente + ") " +
-                "                WHERE A.IDTipoAviso = " + (int)BD.SBA_TipoAviso.EnumTipoSistema.Alarma + " AND DA.Fecha>=@FECHAINI AND DA.Fecha<=@FECHAFIN) " +
+                "                WHERE A.IDTipoAviso = " + (int)BD.SBA_TipoAviso.EnumTipoSistema.Alarma + " AND DA.Fecha>=@FECHAINI AND DA.Fecha<=DATEADD(day, 1, @FECHAFIN)) " +
                 "" +
                 "SELECT P.ID, P.NombreCompleto, COUNT(DA.ID) AS Total," +
                 "       CASE @Total WHEN 0" +
@@ -466,7 +466,7 @@ namespace Modulo_Avisos
                 "FROM CLI_Cliente C " +
                 "LEFT JOIN PAC_Persona P ON (C.IDPersona = P.ID) " +
                 "LEFT JOIN SBA_Aviso A ON (A.IDReferencia = C.IDPersona AND A.IDTipoReferencia = " + (int)BD.SBA_TipoActor.EnumTipoSistema.Cliente + " AND A.IDTipoAviso = " + (int)BD.SBA_TipoAviso.EnumTipoSistema.Alarma + ") " +
-                "LEFT JOIN SBA_DisparoAviso DA ON (DA.IDAviso = A.ID AND DA.Fecha >= @FECHAINI AND DA.Fecha <= @FECHAFIN ) " +
+                "LEFT JOIN SBA_DisparoAviso DA ON (DA.IDAviso = A.ID AND DA.Fecha >= @FECHAINI AND DA.Fecha <= DATEADD(day, 1, @FECHAFIN) ) " +
                 "WHERE (NombreCompleto LIKE '%'+@NombreCompleto+'%') " +
                 "@CondicionMulticentro1 " +
                 "GROUP BY P.ID, P.NombreCompleto, C.CentroId "
@@ -800,8 +800,8 @@ namespace Modulo_Avisos
                 return "SELECT A.ID, A.UUIDPresencia, A.IDZona, A.IDTerminal, A.IDZonaTerminal, A.IDPersonal, A.IDTipoTrabajador, A.FechaInicio," +
                     " A.FechaFin,A.TipoPresenciaInicio,A.TipoPresenciaFin,A.IDRecursoInicio,A.CodigoInicio, A.FechaActualizacion, A.IDRecursoFin, A.CodigoFin, A.CentroId, B.Nombre NombreZona," +
                     " C.Nombre TipoPresenciaInicial,D.Nombre TipoPresenciaFinal, ISNULL(E.NombreCompleto, 'No identificado') NombreTrabajador, F.Nombre Terminal, " +
-                    " G.Nombre RecursoIncio, H.Nombre RecursoFin, (DATEDIFF(second,0,cast(cast(FechaFin as time) as datetime)) - DATEDIFF(second,0,cast(cast(FechaInicio as time) as datetime))) DuracionPresenciaSegundos," +
-                    " dbo.SegundosComoTexto((DATEDIFF(second,0,cast(cast(FechaFin as time) as datetime)) - DATEDIFF(second,0,cast(cast(FechaInicio as time) as datetime)))) DuracionPresencia" +
+                    " G.Nombre RecursoIncio, H.Nombre RecursoFin, DATEDIFF(second,FechaInicio,FechaFin) DuracionPresenciaSegundos," +
+                    " dbo.SegundosComoTexto(DATEDIFF(second,FechaInicio,FechaFin)) DuracionPresencia" +
                     " FROM SBA_Presencia A" +
                     " INNER JOIN PLA_Zona B ON A.IDZona = B.ID" +
                     " INNER JOIN SBA_TipoPresencia C ON A.TipoPresenciaInicio = C.ID" +

@@ -52,7 +52,7 @@ namespace Modulo_Avisos.Clases
             if (_Presencia.FechaActualizacion.HasValue)
                 _Informacion.AñadirApartado("ACTUALIZACION", Properties.Resources.Informacion_Actualizada, _Presencia.FechaActualizacion.Value.ToString("dd-MMM-yyyy HH:mm:ss"));
 
-            _Informacion.AñadirApartado("IDENT_DESDE", Properties.Resources.Informacion_Recurso, dc.REC_Recursos.FirstOrDefault(r => r.ID == _Presencia.IdTerminal).NombreRecurso);
+            _Informacion.AñadirApartado("IDENT_DESDE", Properties.Resources.Informacion_Recurso, dc.REC_Recursos.FirstOrDefault(r => r.ID == _Presencia.IdTerminal)?.NombreRecurso ?? Properties.Resources.Informacion_SinIdentificar);
         }
 
         #endregion

@@ -179,8 +179,8 @@ namespace Modulo_Avisos
 
                 mItems.Items.Add(mItemZona);
 
-                _Aviso.Destinos = new List<SAActorAviso>();
-                _BDActoresDestino = new List<VSBA_Actor>();
+                _Aviso.Destinos ??= new List<SAActorAviso>();
+                _BDActoresDestino = context.VSBA_Actors.ToList().Where(a => _Aviso.Destinos.Contains(SAActorAviso.De((SATipoActor)a.IDTipoActor, a.IDActor))).ToList();
 
                 EscribirDatos();
 
@@ -489,7 +489,7 @@ namespace Modulo_Avisos
 
                 foreach (object o in _LBReferencias.SelectedItems)
                 {
-                    _BDActoresAsignados.RemoveAll(a => a.NombreCompuesto.Contains( o.ToString()));
+                    _BDActoresAsignados.RemoveAll(a => a.Nombre == o.ToString());
                     _BDZonasAsignadas.RemoveAll(a => a.Nombre == o.ToString());
                     borrar.Add(o);
                 }

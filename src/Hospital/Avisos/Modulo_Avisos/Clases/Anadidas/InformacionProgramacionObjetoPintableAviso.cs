@@ -40,7 +40,7 @@ namespace Modulo_Avisos.Clases
                     infoTitulo = Modulo_Avisos.Properties.Resources.Programacion_EnFechasEspecificas;
                     infoDescripcion = fechasEspecificasRest.Count() > 0 ? Modulo_Avisos.Properties.Resources.Programacion_EnFechasEspecificas_Desc : Modulo_Avisos.Properties.Resources.Programacion_EnFechasEspecificas_NoMas;
 
-                    foreach (var fecha in fechasEspecificasRest.OrderBy(fe => fe.Date))
+                    foreach (var fecha in fechasEspecificasRest.OrderBy(fe => fe))
                         infoProgramacion.AñadirApartado($"{fecha.ToFileTimeUtc()}", Modulo_Avisos.Properties.Resources.FGestionAlarmas_SiguienteDisparo, $"{fecha:dd/MM/yyyy HH:mm}");
                 }
                 else if (_Aviso.Programacion is SAProgramacionAviso_Periodico programacionActual2)
