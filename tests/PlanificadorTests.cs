@@ -247,6 +247,17 @@ namespace Modulo_Avisos.Tests
             Assert.All(tareas, a => Assert.Equal(Periodicidad.Dias, ((SAProgramacionAviso_Periodico)a.LeerProgramacion()).TipoPeriodicidad));
             Assert.Equal(2, Grid("_DGVPlanificador").Rows.Count);
             Assert.Empty(_Entorno.Mensajes);
+
+            // Edited while another post deletes it: nothing is left to change.
+            Seleccionar(0);
+            Responder(f =>
+            {
+                _Entorno.Principal.EnviarEventoAlServidor(new SAEvento_EliminarAviso { IDAviso = ((FEditaAviso)f).Aviso.IDAviso.Value });
+                return true;
+            });
+            Pulsar("BotonEditar");
+            Assert.Single(Tareas());
+            Assert.Equal(1, Grid("_DGVPlanificador").Rows.Count);
         }
 
         [Fact]

@@ -72,7 +72,9 @@ namespace PAComun.ServicioAlarmas
                 CrearAviso(dc, aviso);
                 return;
             }
-            SBA_Aviso fila = dc.SBA_Avisos.First(a => a.ID == aviso.IDAviso);
+            SBA_Aviso fila = dc.SBA_Avisos.FirstOrDefault(a => a.ID == aviso.IDAviso);
+            if (fila == null)
+                return; // removed meanwhile by another post: nothing left to edit
             aviso.EscribirEnBD(fila);
             dc.SubmitChanges();
             Disparar(dc, fila);
