@@ -58,7 +58,7 @@ namespace Modulo_Avisos
             this._GCConfigAviso.Configuracion.Add(CGrupoSupervisor);
 
 
-            if (this.tipoAviso.ID == 3)
+            if (this.tipoAviso.ID == (int)SBA_TipoAviso.EnumTipoSistema.Alarma)
             {
                 //TIEMPO RECORDATORIO PARA LOS AVISOS PENDIENTES
                 //Tiempo
@@ -109,7 +109,7 @@ namespace Modulo_Avisos
             //Actualizo los valores de la configuración
 
             
-            if (this.tipoAviso.ID == 3)
+            if (this.tipoAviso.ID == (int)SBA_TipoAviso.EnumTipoSistema.Alarma)
 
             {
 
@@ -138,7 +138,7 @@ namespace Modulo_Avisos
             
             valido = this._GCInformacion.ValidarCampos();
 
-            if (this.tipoAviso.ID == 3)
+            if (this.tipoAviso.ID == (int)SBA_TipoAviso.EnumTipoSistema.Alarma)
             {
                 if (this._GCConfigAviso["TiempoRecordatorioAvisosPendientes"].Valor == null)
                 {
