@@ -154,7 +154,7 @@ namespace Modulo_Avisos.Ventanas
 			if(GCDetallesTipoMotivo["CodigoTelefonico"].Valor != null)
 			{
 				int numeroMinDigitosAccion = 2;
-				PGT_Servicio servicio = _dataContext.PGT_Servicios.FirstOrDefault(x => x.ID == 3);
+				PGT_Servicio servicio = _dataContext.PGT_Servicios.FirstOrDefault(x => x.ID == (int)TPGTServicios.TelefoniaVoz);
 
 				if (servicio != null)
 				{
