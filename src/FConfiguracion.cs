@@ -662,7 +662,7 @@ namespace Modulo_Avisos
                                                                                                             celda => celda.ColumnIndex,             //Propiedad a emparejar del elemento 1
                                                                                                             filtro => filtro.Key,                   //Propiedad a emparejar del elemento 2
                                                                                                             (celda, filtro) => new { celda, filtro })   //resultado del join
-                                                                                                        .Where(a => Convert.ToBoolean(a.celda.Value ?? false) == (bool)a.filtro.Value)
+                                                                                                        .Where(a => Convert.ToBoolean(a.celda.Value ?? false) == a.filtro.Value)
                                                                                                         .Select(a => a.celda);
 
                 _DGVMotivos.Rows[indiceFila].Visible = IndicesColumnasAFiltrarEnTablaMotivos.Count() == 0 || filtrosVigentes.Count() == IndicesColumnasAFiltrarEnTablaMotivos.Count();
