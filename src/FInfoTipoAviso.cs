@@ -170,8 +170,7 @@ namespace Modulo_Avisos
             row.Tag = tipo;
 
             //Color
-            System.Drawing.Bitmap b = ExtensionBD.CrearRecuadroColor(tipo.Color, 50, 50);
-            row.Cells["Col_Color"].Value = b;
+            row.Cells["Col_Color"].Value = ExtensionBD.CrearRecuadroColor(tipo.Color, 50, 50);
 
             //Texto Compuesto
             PGTextoCompuesto texto = new PGTextoCompuesto();
