@@ -79,7 +79,7 @@ namespace Modulo_Avisos
 
         private void FNuevoAviso_Load(object sender, EventArgs e)
         {
-            _PageTarea.ImageSmall = PGUtilidades.GenerarBitmapDeImagen(PAComun.Properties.Resources.TareaRealizada, new Size(40, 40)) as Image;
+            _PageTarea.ImageSmall = PGUtilidades.GenerarBitmapDeImagen(PAComun.Properties.Resources.TareaRealizada, new Size(40, 40));
 
             if (_Aviso == null)
             {
@@ -140,7 +140,7 @@ namespace Modulo_Avisos
                 KryptonContextMenuItem mItemTrabajador = PGUtilidades.CrearMenuItem(
                     Modulo_Avisos.Properties.Resources.FNuevoAviso_Trabajadores,
                     Modulo_Avisos.Properties.Resources.FNuevoAviso_UnoVariosTrabajadores,
-                    PGUtilidades.GenerarBitmapDeImagen(PAComun.Properties.Resources.Apartado_Trabajador, new Size(32, 32)) as Image, null);
+                    PGUtilidades.GenerarBitmapDeImagen(PAComun.Properties.Resources.Apartado_Trabajador, new Size(32, 32)), null);
                 mItemTrabajador.Click += mItemTRabajador_Click;
 
                 mItems.Items.Add(mItemTrabajador);
@@ -148,7 +148,7 @@ namespace Modulo_Avisos
                 KryptonContextMenuItem mItemGrupo = PGUtilidades.CrearMenuItem(
                     Modulo_Avisos.Properties.Resources.FNuevoAviso_GruposDeTrabajadores,
                     Modulo_Avisos.Properties.Resources.FNuevoAviso_UnoOVariosGrupos,
-                    PGUtilidades.GenerarBitmapDeImagen(PAComun.Properties.Resources.Apartado_GrupoTrabajadores, new Size(32, 32)) as Image, null);
+                    PGUtilidades.GenerarBitmapDeImagen(PAComun.Properties.Resources.Apartado_GrupoTrabajadores, new Size(32, 32)), null);
                 mItemGrupo.Click += mItemGrupo_Click;
 
                 mItems.Items.Add(mItemGrupo);
@@ -166,7 +166,7 @@ namespace Modulo_Avisos
                 KryptonContextMenuItem mItemCliente = PGUtilidades.CrearMenuItem(
                     "Clientes",
                     Modulo_Avisos.Properties.Resources.FNuevoAviso_AsignarLaTareaAClientes,
-                    PGUtilidades.GenerarBitmapDeImagen(PAComun.Properties.Resources.Apartado_Cliente, new Size(32, 32)) as Image, null);
+                    PGUtilidades.GenerarBitmapDeImagen(PAComun.Properties.Resources.Apartado_Cliente, new Size(32, 32)), null);
                 mItemCliente.Click += mItemCliente_Click;
 
                 mItems.Items.Add(mItemCliente);
@@ -174,7 +174,7 @@ namespace Modulo_Avisos
                 KryptonContextMenuItem mItemZona = PGUtilidades.CrearMenuItem(
                     "Zonas",
                     Modulo_Avisos.Properties.Resources.FNuevoAviso_AsignarLaTareaAZonasDelCentro,
-                    PGUtilidades.GenerarBitmapDeImagen(PAComun.Properties.Resources.Zona, new Size(32, 32)) as Image, null);
+                    PGUtilidades.GenerarBitmapDeImagen(PAComun.Properties.Resources.Zona, new Size(32, 32)), null);
                 mItemZona.Click += mItemZona_Click;
 
                 mItems.Items.Add(mItemZona);
@@ -191,7 +191,7 @@ namespace Modulo_Avisos
         {
             var config_buscador = PAComun.Buscadores.DeZonas();
             config_buscador.PermitirSeleccionMultiple = true;
-            List<int> ids = ContenedorCliente.BuscarElementosModal(config_buscador) as List<int>;
+            List<int> ids = ContenedorCliente.BuscarElementosModal(config_buscador);
 
             if (ids == null)
             {
