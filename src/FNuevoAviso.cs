@@ -340,8 +340,7 @@ namespace Modulo_Avisos
 
         private void ActualizarPanelPropiedadesAviso()
         {
-            string descripcion = _NavTipoAviso.SelectedPage.Text;
-            _HGPropiedades.ValuesPrimary.Description = descripcion;
+            _HGPropiedades.ValuesPrimary.Description = _NavTipoAviso.SelectedPage.Text;
         }
 
         /// <summary>
@@ -373,8 +372,7 @@ namespace Modulo_Avisos
 
             if (_TabProgramacion.SelectedPage == _PagEnvioInmediato)
             {
-                SAProgramacionAviso_Inmediato aviso = new SAProgramacionAviso_Inmediato();
-                _Aviso.Programacion = aviso;
+                _Aviso.Programacion = new SAProgramacionAviso_Inmediato();
             }
             else if (_TabProgramacion.SelectedPage == _PagFechasEspecificas)
             {
