@@ -376,20 +376,20 @@ namespace Modulo_Avisos
             }
             else if (_TabProgramacion.SelectedPage == _PagFechasEspecificas)
             {
-                SAProgramacionAviso_FechasEspecificas aviso = new SAProgramacionAviso_FechasEspecificas();
-                aviso.FechasEspecificas.AddRange(_LBFechas.Items.Cast<object>().Select(o => DateTime.Parse(o.ToString())));
-                _Aviso.Programacion = aviso;
+                SAProgramacionAviso_FechasEspecificas programacion = new SAProgramacionAviso_FechasEspecificas();
+                programacion.FechasEspecificas.AddRange(_LBFechas.Items.Cast<object>().Select(o => DateTime.Parse(o.ToString())));
+                _Aviso.Programacion = programacion;
             }
             else if (_TabProgramacion.SelectedPage == _PagProgramacionPeriodica)
             {
 
-                SAProgramacionAviso_Periodico aviso = new SAProgramacionAviso_Periodico();
-                aviso.RangoFechas = (PGRangoFecha)_GCProgramacionPeriodica["Intervalo"].Valor;
-                aviso.Periodicidad = int.Parse(_GCProgramacionPeriodica["Periodicidad"].Valor.ToString());
-                aviso.TipoPeriodicidad = (SAProgramacionAviso_Periodico.SATipoPeriodicidad)_GCProgramacionPeriodica["Tiempo"].Valor;
-                aviso.DiasSemana = (_GCProgramacionPeriodica["DiasSemana"] as GestorClase.CampoComboCheck).Valores.Cast<DayOfWeek>().ToList();
+                SAProgramacionAviso_Periodico programacion = new SAProgramacionAviso_Periodico();
+                programacion.RangoFechas = (PGRangoFecha)_GCProgramacionPeriodica["Intervalo"].Valor;
+                programacion.Periodicidad = int.Parse(_GCProgramacionPeriodica["Periodicidad"].Valor.ToString());
+                programacion.TipoPeriodicidad = (SAProgramacionAviso_Periodico.SATipoPeriodicidad)_GCProgramacionPeriodica["Tiempo"].Valor;
+                programacion.DiasSemana = (_GCProgramacionPeriodica["DiasSemana"] as GestorClase.CampoComboCheck).Valores.Cast<DayOfWeek>().ToList();
 
-                _Aviso.Programacion = aviso;
+                _Aviso.Programacion = programacion;
             }
 
 
