@@ -82,7 +82,7 @@ namespace Modulo_Avisos
 
         private void FEditaAviso_Load(object sender, EventArgs e) {
             if (_Aviso == null) {
-                _Aviso = new SAAviso { IDTipoAviso = 2, TipoAsignacion = SATipoAsignacionAviso.SelectUnoMuchosTrabajadores };
+                _Aviso = new SAAviso { IDTipoAviso = (int)SBA_TipoAviso.EnumTipoSistema.Tarea, TipoAsignacion = SATipoAsignacionAviso.SelectUnoMuchosTrabajadores };
                 }
 
             using (BDDataContext dc = new BDDataContext()) {
