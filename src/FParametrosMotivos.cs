@@ -43,7 +43,7 @@ namespace Modulo_Avisos
                     //comprueba que tiene entrada en SBA_TipoMotivoAccion_TipoTrabajador (el motivo no es general)
                     // y que este motivo es para un tipo de acción de tipo Avisar (el módulo carga los motivos nada más lanzar el formulario,
                     // por lo que en este punto no está cargado el tipo de acción todavia de ese aviso)
-                    if (motivo.SBA_TipoMotivoAccion_TipoTrabajadors.Any(x => x.IDTipoTrabajador == IdTipoTrabajador && x.IDTipoAccion == 2))
+                    if (motivo.SBA_TipoMotivoAccion_TipoTrabajadors.Any(x => x.IDTipoTrabajador == IdTipoTrabajador && x.IDTipoAccion == (int)SBA_TipoAccion.EnumTipoAccion.Codificacion_Tarea))
                         lista.Add(new ParCombo(motivo.Nombre, motivo.ID));
                 }
             }
