@@ -272,9 +272,9 @@ namespace Modulo_Avisos
                             .ToList();
 
                         int idAccion = 5; // Id de la acción codificar;
-                        if (Aviso.IDTipoAviso == 2) // Cancelación de un aviso establece el id de la acción como 2.
+                        if (Aviso.IDTipoAviso == (int)BD.SBA_TipoAviso.EnumTipoSistema.Tarea) // Cancelación de un aviso establece el id de la acción como 2.
                         {
-                            idAccion = 2;
+                            idAccion = (int)BD.SBA_TipoAccion.EnumTipoAccion.Codificacion_Tarea;
                         }
 
                         foreach (var motivo in listaMotivosDb.Where(x => x.Activo ?? true))
