@@ -115,7 +115,7 @@ namespace Modulo_Avisos
             this._GCMotivo.Configuracion.Add(campoCombo1);
             resources.ApplyResources(this._GCMotivo, "_GCMotivo");
             this._GCMotivo.ImagenCabecera = null;
-            this._GCMotivo.ModoVisualizacion = (PGNucleo.GestorClase.ModoVisualizacionGC)1;
+            this._GCMotivo.ModoVisualizacion = PGNucleo.GestorClase.ModoVisualizacionGC.Compacto;
             this._GCMotivo.MostrarCabecera = true;
             this._GCMotivo.MostrarColumnaChecks = false;
             this._GCMotivo.Name = "_GCMotivo";
