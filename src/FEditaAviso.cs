@@ -349,7 +349,7 @@ namespace Modulo_Avisos
                     RangoFechas = new PGRangoFecha { Desde = (DateTime?)_GCProgramacionPeriodica["IntervaloDesde"].Valor, Hasta = (DateTime?)_GCProgramacionPeriodica["IntervaloHasta"].Valor },
                     Periodicidad = int.Parse(_GCProgramacionPeriodica["Periodicidad"].Valor.ToString()),
                     TipoPeriodicidad = (SAProgramacionAviso_Periodico.SATipoPeriodicidad)_GCProgramacionPeriodica["Tiempo"].Valor,
-                    DiasSemana = ((List<object>)(_GCProgramacionPeriodica["DiasSemana"] as CampoComboCheck).Valores).Select(o => (DayOfWeek)o).ToList()
+                    DiasSemana = (_GCProgramacionPeriodica["DiasSemana"] as CampoComboCheck).Valores.Select(o => (DayOfWeek)o).ToList()
                 };
                 }
             else {
