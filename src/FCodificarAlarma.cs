@@ -393,8 +393,7 @@ namespace Modulo_Avisos
                         return;
                     }
 
-                    var motivo = SAMotivoCodificacion.DeBD(motivoDb, new UsoDelTipoMotivoAccion((BD.SBA_Aviso)null), true);
-                    MotivoSeleccionado = motivo;
+                    MotivoSeleccionado = SAMotivoCodificacion.DeBD(motivoDb, new UsoDelTipoMotivoAccion((BD.SBA_Aviso)null), true);
                 }
             }
 

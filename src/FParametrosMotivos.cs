@@ -106,8 +106,7 @@ namespace Modulo_Avisos
                         MotivoSeleccionado = null;
                         return;
                     }
-                    SAMotivoCodificacion motivo = SAMotivoCodificacion.DeBD(motBD, new UsoDelTipoMotivoAccion((SBA_Aviso)null), true);
-                    MotivoSeleccionado = motivo;
+                    MotivoSeleccionado = SAMotivoCodificacion.DeBD(motBD, new UsoDelTipoMotivoAccion((SBA_Aviso)null), true);
                 }
             }
 
