@@ -205,12 +205,12 @@ namespace Modulo_Avisos
                 {
                     DataGridViewRow dr = new DataGridViewRow();
                     KryptonDataGridViewCheckBoxCell chkCell = new KryptonDataGridViewCheckBoxCell(false);
-                    KryptonDataGridViewTextBoxCell kdgvCombo = new KryptonDataGridViewTextBoxCell();
-                    kdgvCombo.Value = dato.Texto;
+                    KryptonDataGridViewTextBoxCell kdgvTexto = new KryptonDataGridViewTextBoxCell();
+                    kdgvTexto.Value = dato.Texto;
                     chkCell.Value = lst.Contains(dato.ID);
 
                     dr.Cells.Add(chkCell);
-                    dr.Cells.Add(kdgvCombo);
+                    dr.Cells.Add(kdgvTexto);
                     dr.Tag = dato;
 
                     kdgv.Rows.Add(dr);
@@ -246,10 +246,10 @@ namespace Modulo_Avisos
                 switch (par.TipoParametro)
                 {
                     case "Texto":
-                        string parametro = objeto?.ToString() ?? null;
+                        string valorTexto = objeto?.ToString() ?? null;
                         campo = new PGNucleo.GestorClase.CampoTexto();
                         (campo as PGNucleo.GestorClase.CampoTexto).Tamano = (par.ConfiguracionParametro as SAConfigParametroCodificacionTexto).LongitudMaxima;
-                        campo.Valor = parametro;
+                        campo.Valor = valorTexto;
                         break;
 
                     case "Numérico":
