@@ -22,7 +22,7 @@ namespace Modulo_Avisos.Clases
 
                 using BDDataContext dcTemp = new();
                 foreach (SAActorAviso destino in _Aviso.Destinos)
-                    infoDestinos.AñadirApartado($"{destino.ID}/{destino.IDTipoActor}", destino.IDTipoActor == 2 ? "Trabajador/a" : "Grupo", destino.ToStringCompleto(dcTemp, false));
+                    infoDestinos.AñadirApartado($"{destino.ID}/{destino.IDTipoActor}", destino.IDTipoActor == (int)SATipoActor.Trabajador ? "Trabajador/a" : "Grupo", destino.ToStringCompleto(dcTemp, false));
 
                 return infoDestinos;
             }
