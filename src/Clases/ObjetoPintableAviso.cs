@@ -300,9 +300,9 @@ namespace Modulo_Avisos.Clases
         /// <param name="dc"></param>
         public static void CargarConfig(BDDataContext dc)
         {
-            ConfiguracionesTipoAviso[3] = dc.SBA_TipoAvisos.FirstOrDefault(x => x.ID == 3).LeerConfiguracion();
-            ConfiguracionesTipoAviso[2] = dc.SBA_TipoAvisos.FirstOrDefault(x => x.ID == 2).LeerConfiguracion();
-            ConfiguracionesTipoAviso[1] = dc.SBA_TipoAvisos.FirstOrDefault(x => x.ID == 1).LeerConfiguracion();
+            ConfiguracionesTipoAviso[(int)SBA_TipoAviso.EnumTipoSistema.Alarma] = dc.SBA_TipoAvisos.FirstOrDefault(x => x.ID == (int)SBA_TipoAviso.EnumTipoSistema.Alarma).LeerConfiguracion();
+            ConfiguracionesTipoAviso[(int)SBA_TipoAviso.EnumTipoSistema.Tarea] = dc.SBA_TipoAvisos.FirstOrDefault(x => x.ID == (int)SBA_TipoAviso.EnumTipoSistema.Tarea).LeerConfiguracion();
+            ConfiguracionesTipoAviso[(int)SBA_TipoAviso.EnumTipoSistema.Mensaje] = dc.SBA_TipoAvisos.FirstOrDefault(x => x.ID == (int)SBA_TipoAviso.EnumTipoSistema.Mensaje).LeerConfiguracion();
 
             ListaTipoAccionDeAviso = dc.SBA_TipoAccions.ToDictionary(ta => ta.ID, ta => ta);
         }
@@ -353,10 +353,10 @@ namespace Modulo_Avisos.Clases
             ObjetoPintableAviso objeto;
             switch (aviso.IDTipoAviso)
             {
-                case 2:
+                case (int)SBA_TipoAviso.EnumTipoSistema.Tarea:
                     objeto = new ObjetoPintableAvisoTarea(aviso, zona, dc);
                     break;
-                case 3:
+                case (int)SBA_TipoAviso.EnumTipoSistema.Alarma:
                     objeto = new ObjetoPintableAvisoAlarma(aviso, zona, dc);
                     break;
                 default:

@@ -20,11 +20,11 @@ namespace Modulo_Avisos.Clases
         /// </summary>
         public static int SegundosEntreRecordatorioAlarmasPendientes
         {
-            get { return ObjetoPintableAviso.ConfiguracionesTipoAviso[3]?.TiempoRecordatorioAvisosPendientes ?? 60; } // valor por si acaso
+            get { return ObjetoPintableAviso.ConfiguracionesTipoAviso[(int)SBA_TipoAviso.EnumTipoSistema.Alarma]?.TiempoRecordatorioAvisosPendientes ?? 60; } // valor por si acaso
         }
 
         /// <inheritdoc/>
-        protected override int TipoAviso { get { return 3; } }
+        protected override int TipoAviso { get { return (int)SBA_TipoAviso.EnumTipoSistema.Alarma; } }
 
         protected override SAConfiguracionTipoAviso Configuracion { get { return ObjetoPintableAviso.ConfiguracionesTipoAviso[TipoAviso] ?? null; } }
 

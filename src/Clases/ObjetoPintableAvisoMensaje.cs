@@ -13,7 +13,7 @@ namespace Modulo_Avisos.Clases
         {
             get
             {
-                return 1;
+                return (int)SBA_TipoAviso.EnumTipoSistema.Mensaje;
             }
         }
 

@@ -19,7 +19,7 @@ namespace Modulo_Avisos.Clases
         {
             get
             {
-                return 2;
+                return (int)SBA_TipoAviso.EnumTipoSistema.Tarea;
             }
         }
 
