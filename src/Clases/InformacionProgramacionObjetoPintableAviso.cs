@@ -68,10 +68,10 @@ namespace Modulo_Avisos.Clases
                         infoProgramacion.Apartados.Add(new PGTextoCompuesto.Apartado(Modulo_Avisos.Properties.Resources.Programacion_Periodico_NiPrincipioNiFin));
                     else
                     {
-                        if ((rangoFechas = programacionActual2.RangoFechas).Desde.HasValue)
-                            infoProgramacion.AñadirApartado($"Desde{(rangoFechas = programacionActual2.RangoFechas).Desde.Value.ToFileTimeUtc()}", Modulo_Avisos.Properties.Resources.Informacion_DesdeElDia, $"{(rangoFechas = programacionActual2.RangoFechas).Desde.Value.ToShortDateString()} {Modulo_Avisos.Properties.Resources.Informacion_ALas} {(rangoFechas = programacionActual2.RangoFechas).Desde.Value.ToShortTimeString()}");
-                        if ((rangoFechas = programacionActual2.RangoFechas).Hasta.HasValue)
-                            infoProgramacion.AñadirApartado($"Hasta{(rangoFechas = programacionActual2.RangoFechas).Hasta.Value.ToFileTimeUtc()}", Modulo_Avisos.Properties.Resources.Informacion_HastaElDia, $"{(rangoFechas = programacionActual2.RangoFechas).Hasta.Value.ToShortDateString()} {Modulo_Avisos.Properties.Resources.Informacion_ALas} {(rangoFechas = programacionActual2.RangoFechas).Hasta.Value.ToShortTimeString()}");
+                        if (rangoFechas.Desde.HasValue)
+                            infoProgramacion.AñadirApartado($"Desde{rangoFechas.Desde.Value.ToFileTimeUtc()}", Modulo_Avisos.Properties.Resources.Informacion_DesdeElDia, $"{rangoFechas.Desde.Value.ToShortDateString()} {Modulo_Avisos.Properties.Resources.Informacion_ALas} {rangoFechas.Desde.Value.ToShortTimeString()}");
+                        if (rangoFechas.Hasta.HasValue)
+                            infoProgramacion.AñadirApartado($"Hasta{rangoFechas.Hasta.Value.ToFileTimeUtc()}", Modulo_Avisos.Properties.Resources.Informacion_HastaElDia, $"{rangoFechas.Hasta.Value.ToShortDateString()} {Modulo_Avisos.Properties.Resources.Informacion_ALas} {rangoFechas.Hasta.Value.ToShortTimeString()}");
                     }
 
                     infoDescripcion = textoCadencia;
