@@ -749,16 +749,16 @@ namespace Modulo_Avisos
             {
                 if (!PGNucleo.PGFContenedorCliente.IContenedorCliente.Licencia.ModoDesarrollo && (PGNucleo.PGFContenedorCliente.IContenedorCliente.Licencia.Multicentro))
                 {
-                    (configBuscador as PGNucleo.Clases.Areas.PGBuscador.PGConfigBuscadorSQL).VistaSQL = VistaTiemposMediosCentroMulticentro;
+                    configBuscador.VistaSQL = VistaTiemposMediosCentroMulticentro;
                 }
                 else
                 {
-                    (configBuscador as PGNucleo.Clases.Areas.PGBuscador.PGConfigBuscadorSQL).VistaSQL = VistaTiemposMediosCentro;
+                    configBuscador.VistaSQL = VistaTiemposMediosCentro;
                 }
             }
             catch
             {
-                (configBuscador as PGNucleo.Clases.Areas.PGBuscador.PGConfigBuscadorSQL).VistaSQL = VistaTiemposMediosCentro;
+                configBuscador.VistaSQL = VistaTiemposMediosCentro;
             }
             configBuscador.Titulo = titulo;
             configBuscador.Descripcion = descripcion;
