@@ -359,8 +359,7 @@ namespace Modulo_Avisos
             configBuscador.CamposBusqueda.RemoveAll(x => x.Campo == "FechaDisparo");
             configBuscador.CamposBusqueda.Insert(0, new PGCampoBusqueda_RangoFecha() { Campo = "FechaDisparo", TextoAyuda = Properties.Resources.ConsultasAvisos_SeleccioneElRangoDeBpsquedaParaLaFechaDeDispar_Etc, Obligatorio = false, Configurable = true, Operador = PGCampoBusqueda.TipoOperadorCampoBusqueda.Personalizado, Valor = PGNucleo.Clases.Areas.PGConfigInforme.PGConfigInforme.TipoRangoEspecial.Indefinido });
 
-            String s = QueryAlarmasCamposSeparados + String.Format(" AND (a.IDOrigen = {0} OR aceptacion.IDRecursoMedio = {0} OR atencion.IDRecursoMedio = {0} OR codificacion.IDRecursoMedio = {0})", idRecurso);
-            configBuscador.VistaSQL = s;
+            configBuscador.VistaSQL = QueryAlarmasCamposSeparados + String.Format(" AND (a.IDOrigen = {0} OR aceptacion.IDRecursoMedio = {0} OR atencion.IDRecursoMedio = {0} OR codificacion.IDRecursoMedio = {0})", idRecurso);
             return configBuscador;
         }
 
