@@ -370,12 +370,12 @@ namespace Modulo_Avisos
             switch (tipoAviso)
             {
                 case BD.SBA_TipoAviso.EnumTipoSistema.Mensaje:
-                    idTipoAviso = 1;
-                    idTipoAccion = 1;
+                    idTipoAviso = (int)BD.SBA_TipoAviso.EnumTipoSistema.Mensaje;
+                    idTipoAccion = (int)BD.SBA_TipoAccion.EnumTipoSistema.Leido;
                     break;
                 default:
-                    idTipoAviso = 2;
-                    idTipoAccion = 2;
+                    idTipoAviso = (int)BD.SBA_TipoAviso.EnumTipoSistema.Tarea;
+                    idTipoAccion = (int)BD.SBA_TipoAccion.EnumTipoAccion.Codificacion_Tarea;
                     break;
             }
             return String.Format("SELECT da.ID, da.IDAviso, p.NombreCompleto as Cliente, z.Nombre as Habitacion,"
