@@ -359,8 +359,7 @@ namespace Modulo_Avisos
             configBuscador.CamposBusqueda.RemoveAll(x => x.Campo == "FechaDisparo");
             configBuscador.CamposBusqueda.Insert(0, new PGCampoBusqueda_RangoFecha() { Campo = "FechaDisparo", TextoAyuda = Properties.Resources.ConsultasAvisos_SeleccioneElRangoDeBpsquedaParaLaFechaDeDispar_Etc, Obligatorio = false, Configurable = true, Operador = PGCampoBusqueda.TipoOperadorCampoBusqueda.Personalizado, Valor = PGNucleo.Clases.Areas.PGConfigInforme.PGConfigInforme.TipoRangoEspecial.Indefinido });
 
-            String s = QueryAlarmasCamposSeparados + String.Format(" AND (a.IDOrigen = {0} OR aceptacion.IDRecursoMedio = {0} OR atencion.IDRecursoMedio = {0} OR codificacion.IDRecursoMedio = {0})", idRecurso);
-            configBuscador.VistaSQL = s;
+            configBuscador.VistaSQL = QueryAlarmasCamposSeparados + String.Format(" AND (a.IDOrigen = {0} OR aceptacion.IDRecursoMedio = {0} OR atencion.IDRecursoMedio = {0} OR codificacion.IDRecursoMedio = {0})", idRecurso);
             return configBuscador;
         }
 
@@ -371,12 +370,12 @@ namespace Modulo_Avisos
             switch (tipoAviso)
             {
                 case BD.SBA_TipoAviso.EnumTipoSistema.Mensaje:
-                    idTipoAviso = 1;
-                    idTipoAccion = 1;
+                    idTipoAviso = (int)BD.SBA_TipoAviso.EnumTipoSistema.Mensaje;
+                    idTipoAccion = (int)BD.SBA_TipoAccion.EnumTipoSistema.Leido;
                     break;
                 default:
-                    idTipoAviso = 2;
-                    idTipoAccion = 2;
+                    idTipoAviso = (int)BD.SBA_TipoAviso.EnumTipoSistema.Tarea;
+                    idTipoAccion = (int)BD.SBA_TipoAccion.EnumTipoAccion.Codificacion_Tarea;
                     break;
             }
             return String.Format("SELECT da.ID, da.IDAviso, p.NombreCompleto as Cliente, z.Nombre as Habitacion,"
@@ -749,16 +748,16 @@ namespace Modulo_Avisos
             {
                 if (!PGNucleo.PGFContenedorCliente.IContenedorCliente.Licencia.ModoDesarrollo && (PGNucleo.PGFContenedorCliente.IContenedorCliente.Licencia.Multicentro))
                 {
-                    (configBuscador as PGNucleo.Clases.Areas.PGBuscador.PGConfigBuscadorSQL).VistaSQL = VistaTiemposMediosCentroMulticentro;
+                    configBuscador.VistaSQL = VistaTiemposMediosCentroMulticentro;
                 }
                 else
                 {
-                    (configBuscador as PGNucleo.Clases.Areas.PGBuscador.PGConfigBuscadorSQL).VistaSQL = VistaTiemposMediosCentro;
+                    configBuscador.VistaSQL = VistaTiemposMediosCentro;
                 }
             }
             catch
             {
-                (configBuscador as PGNucleo.Clases.Areas.PGBuscador.PGConfigBuscadorSQL).VistaSQL = VistaTiemposMediosCentro;
+                configBuscador.VistaSQL = VistaTiemposMediosCentro;
             }
             configBuscador.Titulo = titulo;
             configBuscador.Descripcion = descripcion;

@@ -82,7 +82,7 @@ namespace Modulo_Avisos
 
         private void FEditaAviso_Load(object sender, EventArgs e) {
             if (_Aviso == null) {
-                _Aviso = new SAAviso { IDTipoAviso = 2, TipoAsignacion = SATipoAsignacionAviso.SelectUnoMuchosTrabajadores };
+                _Aviso = new SAAviso { IDTipoAviso = (int)SBA_TipoAviso.EnumTipoSistema.Tarea, TipoAsignacion = SATipoAsignacionAviso.SelectUnoMuchosTrabajadores };
                 }
 
             using (BDDataContext dc = new BDDataContext()) {
@@ -349,7 +349,7 @@ namespace Modulo_Avisos
                     RangoFechas = new PGRangoFecha { Desde = (DateTime?)_GCProgramacionPeriodica["IntervaloDesde"].Valor, Hasta = (DateTime?)_GCProgramacionPeriodica["IntervaloHasta"].Valor },
                     Periodicidad = int.Parse(_GCProgramacionPeriodica["Periodicidad"].Valor.ToString()),
                     TipoPeriodicidad = (SAProgramacionAviso_Periodico.SATipoPeriodicidad)_GCProgramacionPeriodica["Tiempo"].Valor,
-                    DiasSemana = ((List<object>)(_GCProgramacionPeriodica["DiasSemana"] as CampoComboCheck).Valores).Select(o => (DayOfWeek)o).ToList()
+                    DiasSemana = (_GCProgramacionPeriodica["DiasSemana"] as CampoComboCheck).Valores.Select(o => (DayOfWeek)o).ToList()
                 };
                 }
             else {

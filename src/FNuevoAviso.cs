@@ -79,7 +79,7 @@ namespace Modulo_Avisos
 
         private void FNuevoAviso_Load(object sender, EventArgs e)
         {
-            _PageTarea.ImageSmall = PGUtilidades.GenerarBitmapDeImagen(PAComun.Properties.Resources.TareaRealizada, new Size(40, 40)) as Image;
+            _PageTarea.ImageSmall = PGUtilidades.GenerarBitmapDeImagen(PAComun.Properties.Resources.TareaRealizada, new Size(40, 40));
 
             if (_Aviso == null)
             {
@@ -140,7 +140,7 @@ namespace Modulo_Avisos
                 KryptonContextMenuItem mItemTrabajador = PGUtilidades.CrearMenuItem(
                     Modulo_Avisos.Properties.Resources.FNuevoAviso_Trabajadores,
                     Modulo_Avisos.Properties.Resources.FNuevoAviso_UnoVariosTrabajadores,
-                    PGUtilidades.GenerarBitmapDeImagen(PAComun.Properties.Resources.Apartado_Trabajador, new Size(32, 32)) as Image, null);
+                    PGUtilidades.GenerarBitmapDeImagen(PAComun.Properties.Resources.Apartado_Trabajador, new Size(32, 32)), null);
                 mItemTrabajador.Click += mItemTRabajador_Click;
 
                 mItems.Items.Add(mItemTrabajador);
@@ -148,7 +148,7 @@ namespace Modulo_Avisos
                 KryptonContextMenuItem mItemGrupo = PGUtilidades.CrearMenuItem(
                     Modulo_Avisos.Properties.Resources.FNuevoAviso_GruposDeTrabajadores,
                     Modulo_Avisos.Properties.Resources.FNuevoAviso_UnoOVariosGrupos,
-                    PGUtilidades.GenerarBitmapDeImagen(PAComun.Properties.Resources.Apartado_GrupoTrabajadores, new Size(32, 32)) as Image, null);
+                    PGUtilidades.GenerarBitmapDeImagen(PAComun.Properties.Resources.Apartado_GrupoTrabajadores, new Size(32, 32)), null);
                 mItemGrupo.Click += mItemGrupo_Click;
 
                 mItems.Items.Add(mItemGrupo);
@@ -166,7 +166,7 @@ namespace Modulo_Avisos
                 KryptonContextMenuItem mItemCliente = PGUtilidades.CrearMenuItem(
                     "Clientes",
                     Modulo_Avisos.Properties.Resources.FNuevoAviso_AsignarLaTareaAClientes,
-                    PGUtilidades.GenerarBitmapDeImagen(PAComun.Properties.Resources.Apartado_Cliente, new Size(32, 32)) as Image, null);
+                    PGUtilidades.GenerarBitmapDeImagen(PAComun.Properties.Resources.Apartado_Cliente, new Size(32, 32)), null);
                 mItemCliente.Click += mItemCliente_Click;
 
                 mItems.Items.Add(mItemCliente);
@@ -174,7 +174,7 @@ namespace Modulo_Avisos
                 KryptonContextMenuItem mItemZona = PGUtilidades.CrearMenuItem(
                     "Zonas",
                     Modulo_Avisos.Properties.Resources.FNuevoAviso_AsignarLaTareaAZonasDelCentro,
-                    PGUtilidades.GenerarBitmapDeImagen(PAComun.Properties.Resources.Zona, new Size(32, 32)) as Image, null);
+                    PGUtilidades.GenerarBitmapDeImagen(PAComun.Properties.Resources.Zona, new Size(32, 32)), null);
                 mItemZona.Click += mItemZona_Click;
 
                 mItems.Items.Add(mItemZona);
@@ -191,7 +191,7 @@ namespace Modulo_Avisos
         {
             var config_buscador = PAComun.Buscadores.DeZonas();
             config_buscador.PermitirSeleccionMultiple = true;
-            List<int> ids = ContenedorCliente.BuscarElementosModal(config_buscador) as List<int>;
+            List<int> ids = ContenedorCliente.BuscarElementosModal(config_buscador);
 
             if (ids == null)
             {
@@ -340,8 +340,7 @@ namespace Modulo_Avisos
 
         private void ActualizarPanelPropiedadesAviso()
         {
-            string descripcion = _NavTipoAviso.SelectedPage.Text;
-            _HGPropiedades.ValuesPrimary.Description = descripcion;
+            _HGPropiedades.ValuesPrimary.Description = _NavTipoAviso.SelectedPage.Text;
         }
 
         /// <summary>
@@ -373,25 +372,24 @@ namespace Modulo_Avisos
 
             if (_TabProgramacion.SelectedPage == _PagEnvioInmediato)
             {
-                SAProgramacionAviso_Inmediato aviso = new SAProgramacionAviso_Inmediato();
-                _Aviso.Programacion = aviso;
+                _Aviso.Programacion = new SAProgramacionAviso_Inmediato();
             }
             else if (_TabProgramacion.SelectedPage == _PagFechasEspecificas)
             {
-                SAProgramacionAviso_FechasEspecificas aviso = new SAProgramacionAviso_FechasEspecificas();
-                aviso.FechasEspecificas.AddRange(_LBFechas.Items.Cast<object>().Select(o => DateTime.Parse(o.ToString())));
-                _Aviso.Programacion = aviso;
+                SAProgramacionAviso_FechasEspecificas programacion = new SAProgramacionAviso_FechasEspecificas();
+                programacion.FechasEspecificas.AddRange(_LBFechas.Items.Cast<object>().Select(o => DateTime.Parse(o.ToString())));
+                _Aviso.Programacion = programacion;
             }
             else if (_TabProgramacion.SelectedPage == _PagProgramacionPeriodica)
             {
 
-                SAProgramacionAviso_Periodico aviso = new SAProgramacionAviso_Periodico();
-                aviso.RangoFechas = (PGRangoFecha)_GCProgramacionPeriodica["Intervalo"].Valor;
-                aviso.Periodicidad = int.Parse(_GCProgramacionPeriodica["Periodicidad"].Valor.ToString());
-                aviso.TipoPeriodicidad = (SAProgramacionAviso_Periodico.SATipoPeriodicidad)_GCProgramacionPeriodica["Tiempo"].Valor;
-                aviso.DiasSemana = (_GCProgramacionPeriodica["DiasSemana"] as GestorClase.CampoComboCheck).Valores.Cast<DayOfWeek>().ToList();
+                SAProgramacionAviso_Periodico programacion = new SAProgramacionAviso_Periodico();
+                programacion.RangoFechas = (PGRangoFecha)_GCProgramacionPeriodica["Intervalo"].Valor;
+                programacion.Periodicidad = int.Parse(_GCProgramacionPeriodica["Periodicidad"].Valor.ToString());
+                programacion.TipoPeriodicidad = (SAProgramacionAviso_Periodico.SATipoPeriodicidad)_GCProgramacionPeriodica["Tiempo"].Valor;
+                programacion.DiasSemana = (_GCProgramacionPeriodica["DiasSemana"] as GestorClase.CampoComboCheck).Valores.Cast<DayOfWeek>().ToList();
 
-                _Aviso.Programacion = aviso;
+                _Aviso.Programacion = programacion;
             }
 
 

@@ -43,7 +43,7 @@ namespace Modulo_Avisos
                     //comprueba que tiene entrada en SBA_TipoMotivoAccion_TipoTrabajador (el motivo no es general)
                     // y que este motivo es para un tipo de acción de tipo Avisar (el módulo carga los motivos nada más lanzar el formulario,
                     // por lo que en este punto no está cargado el tipo de acción todavia de ese aviso)
-                    if (motivo.SBA_TipoMotivoAccion_TipoTrabajadors.Any(x => x.IDTipoTrabajador == IdTipoTrabajador && x.IDTipoAccion == 2))
+                    if (motivo.SBA_TipoMotivoAccion_TipoTrabajadors.Any(x => x.IDTipoTrabajador == IdTipoTrabajador && x.IDTipoAccion == (int)SBA_TipoAccion.EnumTipoAccion.Codificacion_Tarea))
                         lista.Add(new ParCombo(motivo.Nombre, motivo.ID));
                 }
             }
@@ -106,8 +106,7 @@ namespace Modulo_Avisos
                         MotivoSeleccionado = null;
                         return;
                     }
-                    SAMotivoCodificacion motivo = SAMotivoCodificacion.DeBD(motBD, new UsoDelTipoMotivoAccion((SBA_Aviso)null), true);
-                    MotivoSeleccionado = motivo;
+                    MotivoSeleccionado = SAMotivoCodificacion.DeBD(motBD, new UsoDelTipoMotivoAccion((SBA_Aviso)null), true);
                 }
             }
 
@@ -206,12 +205,12 @@ namespace Modulo_Avisos
                 {
                     DataGridViewRow dr = new DataGridViewRow();
                     KryptonDataGridViewCheckBoxCell chkCell = new KryptonDataGridViewCheckBoxCell(false);
-                    KryptonDataGridViewTextBoxCell kdgvCombo = new KryptonDataGridViewTextBoxCell();
-                    kdgvCombo.Value = dato.Texto;
+                    KryptonDataGridViewTextBoxCell kdgvTexto = new KryptonDataGridViewTextBoxCell();
+                    kdgvTexto.Value = dato.Texto;
                     chkCell.Value = lst.Contains(dato.ID);
 
                     dr.Cells.Add(chkCell);
-                    dr.Cells.Add(kdgvCombo);
+                    dr.Cells.Add(kdgvTexto);
                     dr.Tag = dato;
 
                     kdgv.Rows.Add(dr);
@@ -247,10 +246,10 @@ namespace Modulo_Avisos
                 switch (par.TipoParametro)
                 {
                     case "Texto":
-                        string parametro = objeto?.ToString() ?? null;
+                        string valorTexto = objeto?.ToString() ?? null;
                         campo = new PGNucleo.GestorClase.CampoTexto();
                         (campo as PGNucleo.GestorClase.CampoTexto).Tamano = (par.ConfiguracionParametro as SAConfigParametroCodificacionTexto).LongitudMaxima;
-                        campo.Valor = parametro;
+                        campo.Valor = valorTexto;
                         break;
 
                     case "Numérico":
