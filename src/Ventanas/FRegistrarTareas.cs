@@ -210,7 +210,7 @@ namespace Modulo_Avisos.Ventanas
                     texto.Titulo = "Sin identificar";
                 }
 
-                texto.Descripcion = TiposTrabajador.FirstOrDefault(x => (int)x.Valor == presencia.TipoTrabajador.Value)?.Texto ?? "Tipo de trabajador Desconocido";
+                texto.Descripcion = TiposTrabajador.FirstOrDefault(x => (int)x.Valor == (int)presencia.TipoTrabajador.Value)?.Texto ?? "Tipo de trabajador Desconocido";
                 texto.AñadirApartado("ENTRADA", Modulo_Avisos.Properties.Resources.Presencia_Entrada, presencia.FechaInicio.ToString(FORMATO_FECHA));
                 if (presencia.FechaFin.HasValue)
                 {
