@@ -36,14 +36,14 @@ namespace Modulo_Avisos
         /// <returns></returns>
         private bool NuevoAvisoCreado(SAEvento_NuevoAvisoCreado evento)
         {
-            if (evento.Aviso.IDTipoAviso != 2) // 2 = Personal
+            if (evento.Aviso.IDTipoAviso != (int)TipoTipoAviso.Tarea)
                 return false;
             if (!evento.Aviso.Origen.EsPersona)
                 return false;
 
             using (BD.BDDataContext dc = new BD.BDDataContext())
             {
-                if (evento.Aviso.IDTipoAviso != 2)
+                if (evento.Aviso.IDTipoAviso != (int)TipoTipoAviso.Tarea)
                     return false;
 
                 if (evento.Aviso.Origen.ID == dc.TRA_Trabajadors.FirstOrDefault(t => t.IDUsuario == ContenedorCliente.Sesion.IDUsuario)?.IDPersona)

@@ -420,7 +420,7 @@ namespace Modulo_Avisos
                 return new List<SBA_Aviso>();
             }
 
-            return _DC.SBA_Avisos.Where(a => a.Vivo && a.SBA_TipoAviso.ID == 2 && a.IDOrigen == _Realizador.ID).ToList();
+            return _DC.SBA_Avisos.Where(a => a.Vivo && a.SBA_TipoAviso.ID == (int)SBA_TipoAviso.EnumTipoSistema.Tarea && a.IDOrigen == _Realizador.ID).ToList();
         }
 
         private void LlenarGridPlanificador()
