@@ -73,10 +73,10 @@ namespace Modulo_Avisos
         private void ActualizarCabeceraAvisosMostrados()
         {
             _HGListaElementos.ValuesPrimary.Description = "(" + _ListaObjetosPintablesMostrables.Count.ToString() + " " + Properties.Resources.FGestionAlarmas_ElementosPendientes + ")";
-            Categorias[1].Titulo = Properties.Resources.FGestionAlarmas_Lista;
+            Categorias[_CategoriaLista].Titulo = Properties.Resources.FGestionAlarmas_Lista;
             if (_ListaObjetosPintablesMostrables.Count > 0)
             {
-                Categorias[1].Titulo += " (" + _ListaObjetosPintablesMostrables.Count.ToString() + ")";
+                Categorias[_CategoriaLista].Titulo += " (" + _ListaObjetosPintablesMostrables.Count.ToString() + ")";
             }
         }
         // ============================================================================
@@ -281,10 +281,10 @@ namespace Modulo_Avisos
                 _BAlarmaPrevia.Enabled = ComponentFactory.Krypton.Toolkit.ButtonEnabled.True;
             }
             _HGNavegador.ValuesPrimary.Description = "(" + _ListaObjetosPintablesMostrables.Count.ToString() + " " + Properties.Resources.FGestionAlarmas_Elementos + ")";
-            Categorias[0].Titulo = Properties.Resources.FGestionAlarmas_Plano;
+            Categorias[_CategoriaPlano].Titulo = Properties.Resources.FGestionAlarmas_Plano;
             if (_ListaObjetosPintablesMostrables.Count > 0)
             {
-                Categorias[0].Titulo += " (" + _ListaObjetosPintablesMostrables.Count.ToString() + ")";
+                Categorias[_CategoriaPlano].Titulo += " (" + _ListaObjetosPintablesMostrables.Count.ToString() + ")";
             }
             string s = Properties.Resources.FGestionAlarmas_ElementoSeleccionado + ": ";
             //
