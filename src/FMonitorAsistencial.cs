@@ -26,8 +26,6 @@ namespace Modulo_Avisos
 {
     public partial class FMonitorAsistencial : PGVentanaCliente, PGIFormulario, PGIReceptorEventos
     {
-        //______________________ 3 - Private Variables ______________________
-
         private bool _MotorDeVozDisponible;
 
         private const int _CategoriaPlano = 0;
