@@ -34,7 +34,7 @@ namespace Modulo_Avisos
         private void ActualizarObjetoPintableEnRow(ObjetoPintable op, bool soloIdAviso = false,
             Apartado_GestionAlarmas.TipoGrid tg = Apartado_GestionAlarmas.TipoGrid.Pendientes)
         {
-            Control grid = tg == Apartado_GestionAlarmas.TipoGrid.Pendientes ? (Control)_DGVListaElementos : _DGVPlanificador;
+            Control grid = tg == Apartado_GestionAlarmas.TipoGrid.Pendientes ? _DGVListaElementos : _DGVPlanificador;
             //
             if (!soloIdAviso)
             {
