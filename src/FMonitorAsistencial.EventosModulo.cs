@@ -152,9 +152,9 @@ namespace Modulo_Avisos
             //Comprobar si el motor de voz se encuentra instalado en el servidor
             try
             {
-                var servMonitorAsistencial = _DC.PGT_Servicios.FirstOrDefault(s => s.ID == (int)TPGTServicios.TelefoniaVoz);
-                servMonitorAsistencial.LeerConfiguracion();
-                var vConfigServicio = (ConfiguracionServicioTelefonia)servMonitorAsistencial.LeerConfiguracion();
+                var servTelefoniaVoz = _DC.PGT_Servicios.FirstOrDefault(s => s.ID == (int)TPGTServicios.TelefoniaVoz);
+                servTelefoniaVoz.LeerConfiguracion();
+                var vConfigServicio = (ConfiguracionServicioTelefonia)servTelefoniaVoz.LeerConfiguracion();
                 _MotorDeVozDisponible = vConfigServicio.MensajeAlarma;
             }
             catch { }
