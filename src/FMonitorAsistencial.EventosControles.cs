@@ -323,8 +323,8 @@ namespace Modulo_Avisos
                         List<BD.VSBA_Actor> listaActoresBD = dc.VSBA_Actors.ToList();
 
                         f.BDZonasAsignadas = dc.PLA_Zonas.Where(z => idsZona.Contains(z.ID)).ToList();
-                        foreach (SAActorAviso idReferencia in asigActores)
-                            f.BDActoresAsignados.Add(listaActoresBD.First(a => a.IDActor == idReferencia.ID && a.IDTipoActor == idReferencia.IDTipoActor));
+                        foreach (SAActorAviso actor in asigActores)
+                            f.BDActoresAsignados.Add(listaActoresBD.First(a => a.IDActor == actor.ID && a.IDTipoActor == actor.IDTipoActor));
                     }
                 }
             }
