@@ -246,7 +246,7 @@ namespace Modulo_Avisos
                         eventoEdita.Aviso.IDAviso = null;
                         eventoEdita.Aviso.Origen = _Realizador;
                         eventoEdita.Aviso.Referencia = SAActorAviso.De((SATipoActor)bdActor.IDTipoActor, bdActor.IDActor);
-                        if (bdActor.IDTipoActor == 1)
+                        if (bdActor.IDTipoActor == (int)SATipoActor.Cliente)
                         {
                             VPLA_ClienteZona zonaTerminal = dc.VPLA_ClienteZonas.FirstOrDefault(v => v.IDCliente == bdActor.IDActor);
                             if (zonaTerminal != null)
@@ -375,7 +375,7 @@ namespace Modulo_Avisos
                         eventoCrear.Aviso.Origen = _Realizador;
                         eventoCrear = (SAEvento_CrearNuevoAviso)eventoCrear.Clone();
                         eventoCrear.Aviso.Referencia = SAActorAviso.De((SATipoActor)bdActor.IDTipoActor, bdActor.IDActor);
-                        if (bdActor.IDTipoActor == 1)
+                        if (bdActor.IDTipoActor == (int)SATipoActor.Cliente)
                         {
                             VPLA_ClienteZona zonaTerminal = dc.VPLA_ClienteZonas.FirstOrDefault(v => v.IDCliente == bdActor.IDActor);
                             if (zonaTerminal != null)
