@@ -305,7 +305,7 @@ namespace Modulo_Avisos
             {
                 // Configuramos por defecto un aviso. La parte de los nombres la rellena el usuario
                 aviso = new SAAviso();
-                aviso.IDTipoAviso = 2;
+                aviso.IDTipoAviso = (int)TipoTipoAviso.Tarea;
                 aviso.TipoAsignacion = SATipoAsignacionAviso.Terminal;
                 aviso.HoraFinEsperada = null;
                 aviso.Prioridad = -1;
