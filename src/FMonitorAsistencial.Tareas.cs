@@ -115,8 +115,7 @@ namespace Modulo_Avisos
             var aviso = (from avi in _DC.SBA_Avisos where avi.ID == idAviso select avi).First();//el first peta si no encuentra nada, por eso no puede estar vacío; además, es lo que queremos, una excepcion para que le salte al programador el fallo o el porqué pasa esto
 
             //Comprobamos si la tarea es de tipo Inmediatas. En tal caso no permitiremos borrarla
-            SAProgramacionAviso.SAProgramacionAviso programacion = aviso.LeerProgramacion();
-            if(programacion is SAProgramacionAviso.SAProgramacionAviso_Inmediato)
+            if(aviso.LeerProgramacion() is SAProgramacionAviso.SAProgramacionAviso_Inmediato)
             {
                 PGMessageBox.Error("Las tareas inmediatas no se pueden borrar.", "Borrado imposible");
                 return;
