@@ -685,8 +685,7 @@ namespace Modulo_Avisos
 
         private void InsertarTareasPlanificada(BD.SBA_Aviso avisoBD, BDDataContext dc)
         {
-            var aviso = SAAviso.DeBD(avisoBD);
-            InsertarTareasPlanificada(aviso, dc);
+            InsertarTareasPlanificada(SAAviso.DeBD(avisoBD), dc);
         }
 
         #endregion
