@@ -246,7 +246,7 @@ namespace Modulo_Avisos
                         eventoEdita.Aviso.IDAviso = null;
                         eventoEdita.Aviso.Origen = _Realizador;
                         eventoEdita.Aviso.Referencia = SAActorAviso.De((SATipoActor)bdActor.IDTipoActor, bdActor.IDActor);
-                        if (bdActor.IDTipoActor == 1)
+                        if (bdActor.IDTipoActor == (int)SATipoActor.Cliente)
                         {
                             VPLA_ClienteZona zonaTerminal = dc.VPLA_ClienteZonas.FirstOrDefault(v => v.IDCliente == bdActor.IDActor);
                             if (zonaTerminal != null)
@@ -305,7 +305,7 @@ namespace Modulo_Avisos
             {
                 // Configuramos por defecto un aviso. La parte de los nombres la rellena el usuario
                 aviso = new SAAviso();
-                aviso.IDTipoAviso = 2;
+                aviso.IDTipoAviso = (int)TipoTipoAviso.Tarea;
                 aviso.TipoAsignacion = SATipoAsignacionAviso.Terminal;
                 aviso.HoraFinEsperada = null;
                 aviso.Prioridad = -1;
@@ -323,8 +323,8 @@ namespace Modulo_Avisos
                         List<BD.VSBA_Actor> listaActoresBD = dc.VSBA_Actors.ToList();
 
                         f.BDZonasAsignadas = dc.PLA_Zonas.Where(z => idsZona.Contains(z.ID)).ToList();
-                        foreach (SAActorAviso idReferencia in asigActores)
-                            f.BDActoresAsignados.Add(listaActoresBD.First(a => a.IDActor == idReferencia.ID && a.IDTipoActor == idReferencia.IDTipoActor));
+                        foreach (SAActorAviso actor in asigActores)
+                            f.BDActoresAsignados.Add(listaActoresBD.First(a => a.IDActor == actor.ID && a.IDTipoActor == actor.IDTipoActor));
                     }
                 }
             }
@@ -375,7 +375,7 @@ namespace Modulo_Avisos
                         eventoCrear.Aviso.Origen = _Realizador;
                         eventoCrear = (SAEvento_CrearNuevoAviso)eventoCrear.Clone();
                         eventoCrear.Aviso.Referencia = SAActorAviso.De((SATipoActor)bdActor.IDTipoActor, bdActor.IDActor);
-                        if (bdActor.IDTipoActor == 1)
+                        if (bdActor.IDTipoActor == (int)SATipoActor.Cliente)
                         {
                             VPLA_ClienteZona zonaTerminal = dc.VPLA_ClienteZonas.FirstOrDefault(v => v.IDCliente == bdActor.IDActor);
                             if (zonaTerminal != null)

@@ -26,8 +26,6 @@ namespace Modulo_Avisos
 {
     public partial class FMonitorAsistencial : PGVentanaCliente, PGIFormulario, PGIReceptorEventos
     {
-        //______________________ 3 - Private Variables ______________________
-
         private bool _MotorDeVozDisponible;
 
         private const int _CategoriaPlano = 0;
@@ -408,7 +406,7 @@ namespace Modulo_Avisos
                 _BAccionAlarma.Enabled = ButtonEnabled.True;
             }
 
-            _IdTipoTrabajador = (int?)ContenedorCliente.Sesion.IDTipoTrabajador;
+            _IdTipoTrabajador = ContenedorCliente.Sesion.IDTipoTrabajador;
             _PermisoRealizarAccion = new PermisoRealizarAccion(_DC, ContenedorCliente.Sesion.IDTrabajador);
         }
 
@@ -420,7 +418,7 @@ namespace Modulo_Avisos
                 return new List<SBA_Aviso>();
             }
 
-            return _DC.SBA_Avisos.Where(a => a.Vivo && a.SBA_TipoAviso.ID == 2 && a.IDOrigen == _Realizador.ID).ToList();
+            return _DC.SBA_Avisos.Where(a => a.Vivo && a.SBA_TipoAviso.ID == (int)SBA_TipoAviso.EnumTipoSistema.Tarea && a.IDOrigen == _Realizador.ID).ToList();
         }
 
         private void LlenarGridPlanificador()
