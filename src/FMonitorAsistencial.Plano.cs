@@ -454,7 +454,7 @@ namespace Modulo_Avisos
             {
                 // Alarmas contenidas en la zona, sin repetir
                 int cuantasAlarmas = _ListaObjetosPintablesMostrables.Count(o => o.Zona?.Valor != null &&
-                    ((int)o.Zona.Valor == (oZona as SCNObjeto_Zona).BDZona.ID || IDZonaPadre(o.Zona.Valor as int?) == (oZona as SCNObjeto_Zona).BDZona.ID));
+                    ((int)o.Zona.Valor == oZona.BDZona.ID || IDZonaPadre(o.Zona.Valor as int?) == oZona.BDZona.ID));
                 // Busca el tamaño y la posicion de las alarmas
                 int ncol = cuantasAlarmas;
                 //
@@ -482,8 +482,8 @@ namespace Modulo_Avisos
                 if (tdx <= 1) continue;
                 int ip = 0;
                 foreach (ObjetoPintable av in _ListaObjetosPintablesMostrables.Where(o => o.Zona?.Valor != null &&
-                    ((int)o.Zona.Valor == (oZona as SCNObjeto_Zona).BDZona.ID
-                    || (IDZonaPadre(o.Zona.Valor as int?) == (oZona as SCNObjeto_Zona).BDZona.ID
+                    ((int)o.Zona.Valor == oZona.BDZona.ID
+                    || (IDZonaPadre(o.Zona.Valor as int?) == oZona.BDZona.ID
                         && _Visor.ObjetoDeBDZona(_BDZonas.FirstOrDefault(z => z.ID == (int)o.Zona.Valor)) == null)))) // si su plano no es este
                 {
                     SCNObjeto_Alarma oSensor = new SCNObjeto_Alarma();
@@ -522,8 +522,8 @@ namespace Modulo_Avisos
                     o.Eliminar();
                 }
                 //
-                IEnumerable<ObjetoPintable> lop = ObjetosPintablesMostrablesEnZona((oZona as SCNObjeto_Zona).BDZona.ID);
-                (oZona as SCNObjeto_Zona).OTexto.TextoCompuesto.Titulo = (oZona as SCNObjeto_Zona).BDZona.Nombre;
+                IEnumerable<ObjetoPintable> lop = ObjetosPintablesMostrablesEnZona(oZona.BDZona.ID);
+                oZona.OTexto.TextoCompuesto.Titulo = oZona.BDZona.Nombre;
                 if (lop.Count() != 0)
                 {
                     o = new SCNObjeto_Imagen(_BMPFondoAlarma);
