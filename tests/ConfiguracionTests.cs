@@ -61,7 +61,7 @@ namespace Modulo_Avisos.Tests
                 .Invoke(grid, new object[] { new DataGridViewCellEventArgs(grid.Columns[columna].Index, Fila(grid, motivo)) });
 
         [Fact]
-        public void J24_CadaTipoDeAvisoSuSupervisorSuRecordatorioYSusTiposDeAccion()
+        public void CadaTipoDeAvisoSuSupervisorSuRecordatorioYSusTiposDeAccion()
         {
             using (var entorno = new Entorno("laura"))
             {
@@ -95,7 +95,7 @@ namespace Modulo_Avisos.Tests
         }
 
         [Fact]
-        public void J25_MotivosNuevoConParametroEditadoYBorradoTiposDeTrabajadorYFiltros()
+        public void MotivosNuevoConParametroEditadoYBorradoTiposDeTrabajadorYFiltros()
         {
             using (var entorno = new Entorno("laura"))
             {
@@ -159,7 +159,7 @@ namespace Modulo_Avisos.Tests
         }
 
         [Fact]
-        public void J26_GuardarEscribeEnBDYNotificaElCambio_ConUnObligatorioVacioNoGuardaNada()
+        public void GuardarEscribeEnBDYNotificaElCambio_ConUnObligatorioVacioNoGuardaNada()
         {
             using (var entorno = new Entorno("laura"))
             {

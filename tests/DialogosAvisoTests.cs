@@ -18,7 +18,7 @@ using R = Modulo_Avisos.Properties.Resources;
 
 namespace Modulo_Avisos.Tests
 {
-    // J13/J14: FNuevoAviso and FEditaAviso shown as the monitor shows them (NuevoAviso, EditaAviso): in a PGDialogoModal whose Aceptar
+    // FNuevoAviso and FEditaAviso shown as the monitor shows them (NuevoAviso, EditaAviso): in a PGDialogoModal whose Aceptar
     // reads the form (LeerDatos), validates it (ValidarDatos) and shows the refusal; the user answers each dialog they open.
     public class DialogosAvisoTests : IDisposable
     {

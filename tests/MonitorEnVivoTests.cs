@@ -112,7 +112,7 @@ namespace Modulo_Avisos.Tests
         };
 
         [Fact]
-        public void J9_J10_UnaLlamadaSeListaPorPrioridadYEnElPlanoSeAtiendeEnUnClicYSeCodificaHastaDesaparecer()
+        public void UnaLlamadaSeListaPorPrioridadYEnElPlanoSeAtiendeEnUnClicYSeCodificaHastaDesaparecer()
         {
             using (var entorno = new Entorno("laura"))
             {
@@ -146,7 +146,7 @@ namespace Modulo_Avisos.Tests
         }
 
         [Fact]
-        public void J11_LaCodificacionDeUnaLlamadaAtendidaEnOtroPuestoGuardaResidenteMotivoParametrosYObservaciones()
+        public void LaCodificacionDeUnaLlamadaAtendidaEnOtroPuestoGuardaResidenteMotivoParametrosYObservaciones()
         {
             using (var entorno = new Entorno("laura"))
             {
@@ -219,7 +219,7 @@ namespace Modulo_Avisos.Tests
         }
 
         [Fact]
-        public void J12_LasTareasDeUnaHabitacionSeRegistranConLaPresenciaRecienteYLaTareaSaleDeLaLista()
+        public void LasTareasDeUnaHabitacionSeRegistranConLaPresenciaRecienteYLaTareaSaleDeLaLista()
         {
             using (var entorno = new Entorno("laura"))
             {
@@ -269,7 +269,7 @@ namespace Modulo_Avisos.Tests
         }
 
         [Fact]
-        public void J12_UnaPresenciaEnOtraHabitacionNoBastaParaLaTareaSeAvisaYNoSeEnviaNada()
+        public void UnaPresenciaEnOtraHabitacionNoBastaParaLaTareaSeAvisaYNoSeEnviaNada()
         {
             using (var entorno = new Entorno("luis"))
             {
@@ -290,7 +290,7 @@ namespace Modulo_Avisos.Tests
         }
 
         [Fact]
-        public void J21_LaPresenciaDeUnaTrabajadoraApareceSeMueveYSeVaEnListaYPlano()
+        public void LaPresenciaDeUnaTrabajadoraApareceSeMueveYSeVaEnListaYPlano()
         {
             using (var entorno = new Entorno("laura"))
             {
@@ -381,7 +381,7 @@ namespace Modulo_Avisos.Tests
         }
 
         [Fact]
-        public void J23_AlCambiarDeSesionSeQuitanLasAlarmasQueNoSonDelNuevoTrabajadorLleganLasSuyasYTrasElAdministradorTieneSuRegistroYSusTareas()
+        public void AlCambiarDeSesionSeQuitanLasAlarmasQueNoSonDelNuevoTrabajadorLleganLasSuyasYTrasElAdministradorTieneSuRegistroYSusTareas()
         {
             using (var entorno = new Entorno("laura"))
             {

@@ -18,7 +18,7 @@ using Xunit;
 
 namespace Modulo_Avisos.Tests
 {
-    // The monitor's plan, navigation, automatic advance, type filters and sound (J18, J19, J20, J22), with avisos on both floors.
+    // The monitor's plan, navigation, automatic advance, type filters and sound, with avisos on both floors.
     public class MonitorVistaTests
     {
         private const BindingFlags Privado = BindingFlags.NonPublic | BindingFlags.Instance;

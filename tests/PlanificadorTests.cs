@@ -18,7 +18,7 @@ using R = Modulo_Avisos.Properties.Resources;
 
 namespace Modulo_Avisos.Tests
 {
-    // J13-J17: the monitor's planner (_PanelPlanificador, _DGVPlanificador) and its scheduled firings (_DGVProgramacion), used by a supervisor.
+    // The monitor's planner (_PanelPlanificador, _DGVPlanificador) and its scheduled firings (_DGVProgramacion), used by a supervisor.
     public class PlanificadorTests : IDisposable
     {
         private Entorno _Entorno = new Entorno("elena");

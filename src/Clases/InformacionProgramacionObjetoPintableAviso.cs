@@ -43,19 +43,19 @@ namespace Modulo_Avisos.Clases
                     foreach (var fecha in fechasEspecificasRest.OrderBy(fe => fe))
                         infoProgramacion.AñadirApartado($"{fecha.ToFileTimeUtc()}", Modulo_Avisos.Properties.Resources.FGestionAlarmas_SiguienteDisparo, $"{fecha:dd/MM/yyyy HH:mm}");
                 }
-                else if (_Aviso.Programacion is SAProgramacionAviso_Periodico programacionActual2)
+                else if (_Aviso.Programacion is SAProgramacionAviso_Periodico programacionPeriodica)
                 {
                     infoTitulo = Modulo_Avisos.Properties.Resources.Programacion_Periodico;
 
                     string textoCadencia = Modulo_Avisos.Properties.Resources.Programacion_Periodico_SeEjecutara + " ";
-                    if (programacionActual2.TipoPeriodicidad == SAProgramacionAviso_Periodico.SATipoPeriodicidad.Semanal) //Si es semanal, tenemos que ver también en qué días de la semana
+                    if (programacionPeriodica.TipoPeriodicidad == SAProgramacionAviso_Periodico.SATipoPeriodicidad.Semanal) //Si es semanal, tenemos que ver también en qué días de la semana
                     {
-                        textoCadencia += ListaColoquial(programacionActual2.DiasSemana);
+                        textoCadencia += ListaColoquial(programacionPeriodica.DiasSemana);
                     }
                     else //En cualquier otro caso simplemente mostraremos la periodicidad y el tipo de periodicidad
                     {
-                        int periodicidad = programacionActual2.Periodicidad;
-                        SAProgramacionAviso_Periodico.SATipoPeriodicidad tipoPeriodicidad = programacionActual2.TipoPeriodicidad;
+                        int periodicidad = programacionPeriodica.Periodicidad;
+                        SAProgramacionAviso_Periodico.SATipoPeriodicidad tipoPeriodicidad = programacionPeriodica.TipoPeriodicidad;
 
                         if (periodicidad > 1)
                             textoCadencia += $"{Modulo_Avisos.Properties.Resources.Programacion_Periodico_Cada} {periodicidad} {(tipoPeriodicidad == SAProgramacionAviso_Periodico.SATipoPeriodicidad.Anual ? Modulo_Avisos.Properties.Resources.Programacion_Periodico_Dias : tipoPeriodicidad.ToString().ToLower())}";
@@ -63,7 +63,7 @@ namespace Modulo_Avisos.Clases
                             textoCadencia += $"{(tipoPeriodicidad == SAProgramacionAviso_Periodico.SATipoPeriodicidad.Horas || tipoPeriodicidad == SAProgramacionAviso_Periodico.SATipoPeriodicidad.Personalizado ? $"{Modulo_Avisos.Properties.Resources.Programacion_Periodico_TodasLas} " : $"{Modulo_Avisos.Properties.Resources.Programacion_Periodico_TodosLos} ")}{(tipoPeriodicidad == SAProgramacionAviso_Periodico.SATipoPeriodicidad.Anual ? Modulo_Avisos.Properties.Resources.Programacion_Periodico_Dias : tipoPeriodicidad.ToString().ToLower())}";
                     }
 
-                    PGRangoFecha rangoFechas = programacionActual2.RangoFechas;
+                    PGRangoFecha rangoFechas = programacionPeriodica.RangoFechas;
                     if (rangoFechas.EsNulo)
                         infoProgramacion.Apartados.Add(new PGTextoCompuesto.Apartado(Modulo_Avisos.Properties.Resources.Programacion_Periodico_NiPrincipioNiFin));
                     else
