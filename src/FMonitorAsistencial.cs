@@ -406,7 +406,7 @@ namespace Modulo_Avisos
                 _BAccionAlarma.Enabled = ButtonEnabled.True;
             }
 
-            _IdTipoTrabajador = ContenedorCliente.Sesion.IDTipoTrabajador;
+            _IdTipoTrabajador = (int?)ContenedorCliente.Sesion.IDTipoTrabajador;
             _PermisoRealizarAccion = new PermisoRealizarAccion(_DC, ContenedorCliente.Sesion.IDTrabajador);
         }
 

@@ -191,7 +191,7 @@ namespace Modulo_Avisos
         {
             var config_buscador = PAComun.Buscadores.DeZonas();
             config_buscador.PermitirSeleccionMultiple = true;
-            List<int> ids = ContenedorCliente.BuscarElementosModal(config_buscador);
+            List<int> ids = ContenedorCliente.BuscarElementosModal(config_buscador) as List<int>;
 
             if (ids == null)
             {
