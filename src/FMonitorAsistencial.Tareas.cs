@@ -471,21 +471,21 @@ namespace Modulo_Avisos
                 ev.Codificaciones.Add(new SACodificacion()
                 {
                     FechaCodificacion = DateTime.Now,
-                    IdentificadorQualeto = tarea.IDAviso,
+                    IdentificadorQualeto = tarea.IDDisparoAviso,
                     IDPaciente = tarea.Cliente?.ID,
                     IDPersonalCodificador = this.ContenedorCliente.Sesion.IDTrabajador.Value,
                     IDTerminal = idterminal,
                     IDZona = tarea.IDZona,
                     MotivoCodificacion = tarea.Motivo,
-                    Tipo = tarea.IDAviso != null ? PAComun.Clases.NewSistemaCodificaciones.CodificacionActividad.SACodificacion.TipoElementoCodificado.Tarea : PAComun.Clases.NewSistemaCodificaciones.CodificacionActividad.SACodificacion.TipoElementoCodificado.Otro,
+                    Tipo = tarea.IDDisparoAviso != null ? PAComun.Clases.NewSistemaCodificaciones.CodificacionActividad.SACodificacion.TipoElementoCodificado.Tarea : PAComun.Clases.NewSistemaCodificaciones.CodificacionActividad.SACodificacion.TipoElementoCodificado.Otro,
                     UUIDInternoPresencia = controlContenido.PresenciaSeleccionada?.UUIDInternoPresencia,
                     Observaciones = tarea.Observaciones
 
                 });
 
-                if (tarea.IDAviso != null)
+                if (tarea.IDDisparoAviso != null)
                 {
-                    var objetoPintable = ObjetoPintableFromIDDisparoAviso((int)tarea.IDAviso);
+                    var objetoPintable = ObjetoPintableFromIDDisparoAviso((int)tarea.IDDisparoAviso);
 
                     if (objetoPintable != null)
                     {

@@ -156,7 +156,7 @@ namespace Modulo_Avisos.Tests
 
         private static ItemCodificar Pendiente(BDDataContext dc, int idMotivo) => new ItemCodificar
         {
-            IDAviso = 50, IDZona = 11, Fecha = DateTime.Now, Cliente = SAActorAviso.De(SATipoActor.Cliente, 1001),
+            IDDisparoAviso = 50, IDZona = 11, Fecha = DateTime.Now, Cliente = SAActorAviso.De(SATipoActor.Cliente, 1001),
             Motivo = SAMotivoCodificacion.DeBD(dc.SBA_TipoMotivoAccions.First(x => x.ID == idMotivo), new UsoDelTipoMotivoAccion((SBA_Aviso)null), true)
         };
 
@@ -203,7 +203,7 @@ namespace Modulo_Avisos.Tests
                     return true;
                 }));
 
-                Assert.Equal(new int?[] { 50, null }, formulario.ListaAccionesRealizadas.Select(x => x.IDAviso));
+                Assert.Equal(new int?[] { 50, null }, formulario.ListaAccionesRealizadas.Select(x => x.IDDisparoAviso));
                 foreach (var realizada in formulario.ListaAccionesRealizadas)
                 {
                     Assert.Equal(1001, realizada.Cliente.ID);

@@ -10,7 +10,7 @@ namespace Modulo_Avisos.Clases
 {
     public class ItemCodificar
     {
-        public int? IDAviso { get; set; }
+        public int? IDDisparoAviso { get; set; }
         public int? IDZona { get; set; }        
         public SAActorAviso Cliente { get; set; }
         public SAMotivoCodificacion Motivo { get; set; }
@@ -22,7 +22,7 @@ namespace Modulo_Avisos.Clases
         {
             return new ItemCodificar()
             {
-                IDAviso = objetoPintable.AccionPendiente.DisparoAviso.IDDisparoAviso,
+                IDDisparoAviso = objetoPintable.AccionPendiente.DisparoAviso.IDDisparoAviso,
                 IDZona = objetoPintable.Aviso.IDZona,
                 Cliente = objetoPintable.Aviso.Referencia,
                 Motivo = objetoPintable.Aviso.Motivo,

@@ -235,7 +235,7 @@ namespace Modulo_Avisos.Ventanas
 
             foreach (Clases.ItemCodificar item in ListaTareasPendientes)
             {
-                if (Item?.IDAviso == item.IDAviso)
+                if (Item?.IDDisparoAviso == item.IDDisparoAviso)
                 {
                     // Ya existe un aviso para la tarea a realizar, pasarla directamente a tareas realizadas
                     InsertarCodificacionRealizada(_DGVActividadRealizada.Rows.Add(1), Item);
@@ -333,9 +333,9 @@ namespace Modulo_Avisos.Ventanas
                 return;
 
             // Si tenía id de aviso volver a añadirlo a la lista de tareas
-            if ((_DGVActividadRealizada.SelectedRows[0].Tag as Clases.ItemCodificar).IDAviso != null)
+            if ((_DGVActividadRealizada.SelectedRows[0].Tag as Clases.ItemCodificar).IDDisparoAviso != null)
             {
-                if (Item != null && (_DGVActividadRealizada.SelectedRows[0].Tag as Clases.ItemCodificar).IDAviso == Item.IDAviso)
+                if (Item != null && (_DGVActividadRealizada.SelectedRows[0].Tag as Clases.ItemCodificar).IDDisparoAviso == Item.IDDisparoAviso)
                 {
                     // Error: Estás intentando borrar una tarea predefinida que no has codificado, en ese caso no hay marcha atrás y debes declinarla
                     PGMessageBox.Avisar(Modulo_Avisos.Properties.Resources.Codificar_ErrorTareaNoCodificada);
