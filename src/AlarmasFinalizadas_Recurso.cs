@@ -74,7 +74,7 @@ namespace Modulo_Avisos
                 {
                     MostrarBuscador = true,
                     PermitirCambiarDeInforme = false,
-                    Titulo = Properties.Resources.Acciones_Apartado_InformeDeAlarmasSegpnElRecurso + " " + recurso.NombreRecurso,
+                    Titulo = Properties.Resources.Acciones_Apartado_InformeDeAlarmasSegunElRecurso + " " + recurso.NombreRecurso,
                     Descripcion = Properties.Resources.Acciones_Apartado_MuestraUnInformeConTodasLasAlarmasEnLasQueElRe_Etc
                 })
                 {

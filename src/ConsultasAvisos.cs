@@ -108,8 +108,8 @@ namespace Modulo_Avisos
 
             configBuscador.CamposBusqueda.Add(new PGCampoBusqueda_Cadena("@Cliente", Properties.Resources.ConsultasAvisos_Cliente) { TextoAyuda = Properties.Resources.ConsultasAvisos_IntroduzcaElNombreDelClienteDelQueDeseaBuscarL_Etc });
             configBuscador.CamposBusqueda.Add(new PGCampoBusqueda_Cadena("@Habitacion", Properties.Resources.ConsultasAvisos_Habitacion) { TextoAyuda = Properties.Resources.ConsultasAvisos_HabitacionEnLaQueSeDeseaBuscarLaActividadReali_Etc });
-            configBuscador.CamposBusqueda.Add(new PGNucleo.Clases.Areas.PGBuscador.PGCampoBusqueda_Fecha("@FECHAINI", Properties.Resources.ConsultasAvisos_FechaDeInicio, new DateTime(DateTime.Now.Year, DateTime.Now.Month, 1)) { TextoAyuda = Properties.Resources.ConsultasAvisos_IntroduzcaLaFechaDeInicioDelIntervaloDeBpsqued_Etc, Obligatorio = true });
-            configBuscador.CamposBusqueda.Add(new PGCampoBusqueda_Fecha("@FECHAFIN", Properties.Resources.ConsultasAvisos_FechaDeFin, new DateTime(DateTime.Now.Year, DateTime.Now.Month, 1).AddMonths(1).AddDays(-1)) { TextoAyuda = Properties.Resources.ConsultasAvisos_IntroduzcaLaFechaDeFinDelIntervaloDeBpsquedaLa_Etc, Obligatorio = true });
+            configBuscador.CamposBusqueda.Add(new PGNucleo.Clases.Areas.PGBuscador.PGCampoBusqueda_Fecha("@FECHAINI", Properties.Resources.ConsultasAvisos_FechaDeInicio, new DateTime(DateTime.Now.Year, DateTime.Now.Month, 1)) { TextoAyuda = Properties.Resources.ConsultasAvisos_IntroduzcaLaFechaDeInicioDelIntervaloDeBusqued_Etc, Obligatorio = true });
+            configBuscador.CamposBusqueda.Add(new PGCampoBusqueda_Fecha("@FECHAFIN", Properties.Resources.ConsultasAvisos_FechaDeFin, new DateTime(DateTime.Now.Year, DateTime.Now.Month, 1).AddMonths(1).AddDays(-1)) { TextoAyuda = Properties.Resources.ConsultasAvisos_IntroduzcaLaFechaDeFinDelIntervaloDeBusquedaLa_Etc, Obligatorio = true });
             configBuscador.CampoID = "IDDisparoaviso";
             configBuscador.CamposResultado.Add(new PGNucleo.Clases.Areas.PGBuscador.PGCampoResultado("IDDisparoAviso", "ID", false));
             configBuscador.CamposResultado.Add(new PGNucleo.Clases.Areas.PGBuscador.PGCampoResultado("FechaCreacion", "FechaCreacion", false));
@@ -289,7 +289,7 @@ namespace Modulo_Avisos
                 configBuscador.Descripcion = Properties.Resources.ConsultasAvisos_MuestraUnInformeConLasAlarmasGeneradasPorLosCl_Etc;
                 configBuscador.VistaSQL = QueryAlarmasCamposSeparados;
                 configBuscador.CamposBusqueda.Add(PGCampoBusqueda.InsertarDescripcion(new PGCampoBusqueda_Cadena("Cliente", Properties.Resources.ConsultasAvisos_Cliente), Properties.Resources.ConsultasAvisos_IntroduzcaElNombreDelClienteAlQueEstanAsociada_Etc));
-                configBuscador.CamposBusqueda.Add(PGCampoBusqueda.InsertarDescripcion(new PGCampoBusqueda_RangoFecha("FechaDisparo", Properties.Resources.ConsultasAvisos_FechaDeDisparo, PGNucleo.Clases.Areas.PGConfigInforme.PGConfigInforme.TipoRangoEspecial.Indefinido), Properties.Resources.ConsultasAvisos_SeleccioneElRangoDeBpsquedaParaLaFechaDeDispar_Etc));
+                configBuscador.CamposBusqueda.Add(PGCampoBusqueda.InsertarDescripcion(new PGCampoBusqueda_RangoFecha("FechaDisparo", Properties.Resources.ConsultasAvisos_FechaDeDisparo, PGNucleo.Clases.Areas.PGConfigInforme.PGConfigInforme.TipoRangoEspecial.Indefinido), Properties.Resources.ConsultasAvisos_SeleccioneElRangoDeBusquedaParaLaFechaDeDispar_Etc));
                 configBuscador.CamposBusqueda.Add(PGCampoBusqueda.InsertarDescripcion(new PGCampoBusqueda_Cadena("Habitacion", Properties.Resources.ConsultasAvisos_Habitacion), Properties.Resources.ConsultasAvisos_IntroduzcaElNombreOParteDeLaHabitacionALaQueEs_Etc));
 
                 configBuscador.CamposBusqueda.Add(PGCampoBusqueda.InsertarDescripcion(new PGCampoBusqueda_ComboBox("IDTipoOrigen", Properties.Resources.ConsultasAvisos_TipoDeOrigen, null, default(PGCampoBusqueda.TipoOperadorCampoBusqueda), typeof(BD.REC_TipoRecurso), "ID", "Nombre"), Properties.Resources.ConsultasAvisos_SeleccioneUnoDeLosTiposDeOrigenDeLaAlarma));
@@ -357,7 +357,7 @@ namespace Modulo_Avisos
             configBuscador.CamposBusqueda.RemoveAll(x => x.Campo == "PersonaAtencion");
             configBuscador.CamposBusqueda.RemoveAll(x => x.Campo == "PersonaCodificacion");
             configBuscador.CamposBusqueda.RemoveAll(x => x.Campo == "FechaDisparo");
-            configBuscador.CamposBusqueda.Insert(0, new PGCampoBusqueda_RangoFecha() { Campo = "FechaDisparo", TextoAyuda = Properties.Resources.ConsultasAvisos_SeleccioneElRangoDeBpsquedaParaLaFechaDeDispar_Etc, Obligatorio = false, Configurable = true, Operador = PGCampoBusqueda.TipoOperadorCampoBusqueda.Personalizado, Valor = PGNucleo.Clases.Areas.PGConfigInforme.PGConfigInforme.TipoRangoEspecial.Indefinido });
+            configBuscador.CamposBusqueda.Insert(0, new PGCampoBusqueda_RangoFecha() { Campo = "FechaDisparo", TextoAyuda = Properties.Resources.ConsultasAvisos_SeleccioneElRangoDeBusquedaParaLaFechaDeDispar_Etc, Obligatorio = false, Configurable = true, Operador = PGCampoBusqueda.TipoOperadorCampoBusqueda.Personalizado, Valor = PGNucleo.Clases.Areas.PGConfigInforme.PGConfigInforme.TipoRangoEspecial.Indefinido });
 
             configBuscador.VistaSQL = QueryAlarmasCamposSeparados + String.Format(" AND (a.IDOrigen = {0} OR aceptacion.IDRecursoMedio = {0} OR atencion.IDRecursoMedio = {0} OR codificacion.IDRecursoMedio = {0})", idRecurso);
             return configBuscador;
@@ -410,7 +410,7 @@ namespace Modulo_Avisos
             }
             configBuscador.VistaSQL = QueryAvisosCamposSeparados(tipoAviso);
 
-            configBuscador.CamposBusqueda.Add(PGCampoBusqueda.InsertarDescripcion(new PGCampoBusqueda_RangoFecha("FechaDisparo", Properties.Resources.ConsultasAvisos_FechaDeCreacion, PGNucleo.Clases.Areas.PGConfigInforme.PGConfigInforme.TipoRangoEspecial.Indefinido), Properties.Resources.ConsultasAvisos_SeleccioneElRangoDeBpsquedaParaLaFechaDeDispar_Etc));
+            configBuscador.CamposBusqueda.Add(PGCampoBusqueda.InsertarDescripcion(new PGCampoBusqueda_RangoFecha("FechaDisparo", Properties.Resources.ConsultasAvisos_FechaDeCreacion, PGNucleo.Clases.Areas.PGConfigInforme.PGConfigInforme.TipoRangoEspecial.Indefinido), Properties.Resources.ConsultasAvisos_SeleccioneElRangoDeBusquedaParaLaFechaDeDispar_Etc));
             configBuscador.CamposBusqueda.Add(PGCampoBusqueda.InsertarDescripcion(new PGCampoBusqueda_Cadena("Cliente", Properties.Resources.ConsultasAvisos_Cliente), Properties.Resources.ConsultasAvisos_IntroduzcaElNombreDelClienteAlQueEstanAsociada_Etc));
             configBuscador.CamposBusqueda.Add(PGCampoBusqueda.InsertarDescripcion(new PGCampoBusqueda_Cadena("Habitacion", Properties.Resources.ConsultasAvisos_Habitacion), Properties.Resources.ConsultasAvisos_IntroduzcaElNombreOParteDeLaHabitacionALaQueEs_Etc));
             configBuscador.CamposBusqueda.Add(PGCampoBusqueda.InsertarDescripcion(new PGCampoBusqueda_Cadena("Origen", Properties.Resources.FGestionAlarmas_Origen), Properties.Resources.ConsultasAvisos_IntroduzcaElNombreOParteDelRecursoQueGeneroLaA_Etc));
@@ -480,12 +480,12 @@ namespace Modulo_Avisos
             configBuscador.Descripcion = descripcion;
 
             configBuscador.CamposBusqueda.Add(PGCampoBusqueda.InsertarDescripcion(new PGCampoBusqueda_Cadena("@NombreCompleto", Properties.Resources.ConsultasAvisos_Cliente), Properties.Resources.ConsultasAvisos_IntroduzcaElNombreCompletoDelCliente));
-            configBuscador.CamposBusqueda.Add(new PGNucleo.Clases.Areas.PGBuscador.PGCampoBusqueda_Fecha("@FECHAINI", Properties.Resources.ConsultasAvisos_FechaDeInicio, new DateTime(DateTime.Now.Year, DateTime.Now.Month, 1)) { Formato = PGFormatoFecha.ShortDate, TextoAyuda = Properties.Resources.ConsultasAvisos_IntroduzcaLaFechaDeInicioDelIntervaloDeFechasParaRealizarLaBpsqueda, Obligatorio = true });
-            configBuscador.CamposBusqueda.Add(new PGCampoBusqueda_Fecha("@FECHAFIN", Properties.Resources.ConsultasAvisos_FechaDeFin, new DateTime(DateTime.Now.Year, DateTime.Now.Month, 1).AddMonths(1).AddDays(-1)) { Formato = PGFormatoFecha.ShortDate, TextoAyuda = Properties.Resources.ConsultasAvisos_IntroduzcaLaFechaDeFinDelIntervaloDeFechasParaRealizarLaBpsqueda, Obligatorio = true });
+            configBuscador.CamposBusqueda.Add(new PGNucleo.Clases.Areas.PGBuscador.PGCampoBusqueda_Fecha("@FECHAINI", Properties.Resources.ConsultasAvisos_FechaDeInicio, new DateTime(DateTime.Now.Year, DateTime.Now.Month, 1)) { Formato = PGFormatoFecha.ShortDate, TextoAyuda = Properties.Resources.ConsultasAvisos_IntroduzcaLaFechaDeInicioDelIntervaloDeFechasParaRealizarLaBusqueda, Obligatorio = true });
+            configBuscador.CamposBusqueda.Add(new PGCampoBusqueda_Fecha("@FECHAFIN", Properties.Resources.ConsultasAvisos_FechaDeFin, new DateTime(DateTime.Now.Year, DateTime.Now.Month, 1).AddMonths(1).AddDays(-1)) { Formato = PGFormatoFecha.ShortDate, TextoAyuda = Properties.Resources.ConsultasAvisos_IntroduzcaLaFechaDeFinDelIntervaloDeFechasParaRealizarLaBusqueda, Obligatorio = true });
             configBuscador.CampoID = "ID";
             configBuscador.CamposResultado.Add(new PGNucleo.Clases.Areas.PGBuscador.PGCampoResultado("ID", "ID", false));
             configBuscador.CamposResultado.Add(new PGNucleo.Clases.Areas.PGBuscador.PGCampoResultado("NombreCompleto", Properties.Resources.ConsultasAvisos_Cliente));
-            configBuscador.CamposResultado.Add(new PGNucleo.Clases.Areas.PGBuscador.PGCampoResultado("Total", Properties.Resources.ConsultasAvisos_NpmeroDeAlarmas));
+            configBuscador.CamposResultado.Add(new PGNucleo.Clases.Areas.PGBuscador.PGCampoResultado("Total", Properties.Resources.ConsultasAvisos_NumeroDeAlarmas));
             configBuscador.CamposResultado.Add(new PGNucleo.Clases.Areas.PGBuscador.PGCampoResultado("Porcentaje", Properties.Resources.ConsultasAvisos_Porcentaje));
 
             configBuscador.BusquedaPorCamposActiva = true;
@@ -543,12 +543,12 @@ namespace Modulo_Avisos
             configBuscador.Descripcion = descripcion;
 
             configBuscador.CamposBusqueda.Add(PGCampoBusqueda.InsertarDescripcion(new PGCampoBusqueda_Cadena("@Nombre", Properties.Resources.ConsultasAvisos_Trabajador), Properties.Resources.ConsultasAvisos_IntroduzcaElNombreDelTrabajadorQueAtendioLaAlarma));
-            configBuscador.CamposBusqueda.Add(new PGNucleo.Clases.Areas.PGBuscador.PGCampoBusqueda_Fecha("@FECHAINI", Properties.Resources.ConsultasAvisos_FechaDeInicio, new DateTime(DateTime.Now.Year, DateTime.Now.Month, 1)) { Formato = PGFormatoFecha.ShortDate, TextoAyuda = Properties.Resources.ConsultasAvisos_IntroduzcaLaFechaDeInicioDelIntervaloDeFechasParaRealizarLaBpsqueda, Obligatorio = true });
-            configBuscador.CamposBusqueda.Add(new PGCampoBusqueda_Fecha("@FECHAFIN", Properties.Resources.ConsultasAvisos_FechaDeFin, new DateTime(DateTime.Now.Year, DateTime.Now.Month, 1).AddMonths(1).AddDays(-1)) { Formato = PGFormatoFecha.ShortDate, TextoAyuda = Properties.Resources.ConsultasAvisos_IntroduzcaLaFechaDeFinDelIntervaloDeFechasParaRealizarLaBpsqueda, Obligatorio = true });
+            configBuscador.CamposBusqueda.Add(new PGNucleo.Clases.Areas.PGBuscador.PGCampoBusqueda_Fecha("@FECHAINI", Properties.Resources.ConsultasAvisos_FechaDeInicio, new DateTime(DateTime.Now.Year, DateTime.Now.Month, 1)) { Formato = PGFormatoFecha.ShortDate, TextoAyuda = Properties.Resources.ConsultasAvisos_IntroduzcaLaFechaDeInicioDelIntervaloDeFechasParaRealizarLaBusqueda, Obligatorio = true });
+            configBuscador.CamposBusqueda.Add(new PGCampoBusqueda_Fecha("@FECHAFIN", Properties.Resources.ConsultasAvisos_FechaDeFin, new DateTime(DateTime.Now.Year, DateTime.Now.Month, 1).AddMonths(1).AddDays(-1)) { Formato = PGFormatoFecha.ShortDate, TextoAyuda = Properties.Resources.ConsultasAvisos_IntroduzcaLaFechaDeFinDelIntervaloDeFechasParaRealizarLaBusqueda, Obligatorio = true });
             configBuscador.CampoID = "ID";
             configBuscador.CamposResultado.Add(new PGNucleo.Clases.Areas.PGBuscador.PGCampoResultado("ID", "ID", false));
             configBuscador.CamposResultado.Add(new PGNucleo.Clases.Areas.PGBuscador.PGCampoResultado("NombreCompleto", Properties.Resources.ConsultasAvisos_Trabajador));
-            configBuscador.CamposResultado.Add(new PGNucleo.Clases.Areas.PGBuscador.PGCampoResultado("Total", Properties.Resources.ConsultasAvisos_NpmeroDeAlarmas));
+            configBuscador.CamposResultado.Add(new PGNucleo.Clases.Areas.PGBuscador.PGCampoResultado("Total", Properties.Resources.ConsultasAvisos_NumeroDeAlarmas));
             configBuscador.CamposResultado.Add(new PGNucleo.Clases.Areas.PGBuscador.PGCampoResultado("Porcentaje", Properties.Resources.ConsultasAvisos_Porcentaje));
 
             configBuscador.BusquedaPorCamposActiva = true;
@@ -590,8 +590,8 @@ namespace Modulo_Avisos
             configBuscador.Descripcion = descripcion;
 
             configBuscador.CamposBusqueda.Add(PGCampoBusqueda.InsertarDescripcion(new PGCampoBusqueda_Cadena("NombreCompleto", Properties.Resources.ConsultasAvisos_Trabajador), "Introduzca el nombre completo (o parte) de un trabajador"));
-            configBuscador.CamposBusqueda.Add(new PGNucleo.Clases.Areas.PGBuscador.PGCampoBusqueda_Fecha("@FECHAINI", Properties.Resources.ConsultasAvisos_FechaDeInicio, new DateTime(DateTime.Now.Year, DateTime.Now.Month, 1)) { Formato = PGFormatoFecha.ShortDate, TextoAyuda = Properties.Resources.ConsultasAvisos_IntroduzcaLaFechaDeInicioDelIntervaloDeFechasParaRealizarLaBpsqueda, Obligatorio = true });
-            configBuscador.CamposBusqueda.Add(new PGCampoBusqueda_Fecha("@FECHAFIN", Properties.Resources.ConsultasAvisos_FechaDeFin, new DateTime(DateTime.Now.Year, DateTime.Now.Month, 1).AddMonths(1).AddDays(-1)) { Formato = PGFormatoFecha.ShortDate, TextoAyuda = Properties.Resources.ConsultasAvisos_IntroduzcaLaFechaDeFinDelIntervaloDeFechasParaRealizarLaBpsqueda, Obligatorio = true });
+            configBuscador.CamposBusqueda.Add(new PGNucleo.Clases.Areas.PGBuscador.PGCampoBusqueda_Fecha("@FECHAINI", Properties.Resources.ConsultasAvisos_FechaDeInicio, new DateTime(DateTime.Now.Year, DateTime.Now.Month, 1)) { Formato = PGFormatoFecha.ShortDate, TextoAyuda = Properties.Resources.ConsultasAvisos_IntroduzcaLaFechaDeInicioDelIntervaloDeFechasParaRealizarLaBusqueda, Obligatorio = true });
+            configBuscador.CamposBusqueda.Add(new PGCampoBusqueda_Fecha("@FECHAFIN", Properties.Resources.ConsultasAvisos_FechaDeFin, new DateTime(DateTime.Now.Year, DateTime.Now.Month, 1).AddMonths(1).AddDays(-1)) { Formato = PGFormatoFecha.ShortDate, TextoAyuda = Properties.Resources.ConsultasAvisos_IntroduzcaLaFechaDeFinDelIntervaloDeFechasParaRealizarLaBusqueda, Obligatorio = true });
 
             PGCampoBusqueda_ComboBox cb = new PGCampoBusqueda_ComboBox("@IDTipoAccion", Properties.Resources.ConsultasAvisos_TipoDeAccion, (int)BD.SBA_TipoAviso.EnumTipoSistema.Alarma, default(PGCampoBusqueda.TipoOperadorCampoBusqueda), "SELECT * FROM SBA_TipoAccion WHERE IDTipoAviso = " + (int)BD.SBA_TipoAviso.EnumTipoSistema.Alarma, "ID", "Nombre");
             cb.TextoAyuda = Properties.Resources.ConsultasAvisos_SeleccioneUnTipoDeAccion;

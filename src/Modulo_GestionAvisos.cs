@@ -132,7 +132,7 @@ namespace Modulo_Avisos
 
                 vista = new PGNucleo.PGVistaInforme();
                 vista.Nombre = Modulo_Avisos.Properties.Resources.Modulo_GestionAvisos_VistaDeAlarmasPorCliente;
-                vista.Descripcion = Modulo_Avisos.Properties.Resources.Modulo_GestionAvisos_MuestraUnInformeConElNpmeroDeAlarmasQueHaGeneradoUnCliente;
+                vista.Descripcion = Modulo_Avisos.Properties.Resources.Modulo_GestionAvisos_MuestraUnInformeConElNumeroDeAlarmasQueHaGeneradoUnCliente;
                 vista.ID = 6002;
                 vista.ConfigBuscador = ConsultasAvisos.BuscadorVistaAlarmasPorCliente(vista.Nombre, vista.Descripcion);
 
@@ -140,7 +140,7 @@ namespace Modulo_Avisos
 
                 vista = new PGNucleo.PGVistaInforme();
                 vista.Nombre = Modulo_Avisos.Properties.Resources.Modulo_GestionAvisos_VistaDeAlarmasPorTrabajador;
-                vista.Descripcion = Modulo_Avisos.Properties.Resources.Modulo_GestionAvisos_MuestraUnInformeConElNpmeroDeAlarmasQueHaAtendidoUnTrabajador;
+                vista.Descripcion = Modulo_Avisos.Properties.Resources.Modulo_GestionAvisos_MuestraUnInformeConElNumeroDeAlarmasQueHaAtendidoUnTrabajador;
                 vista.ID = 6003;
                 vista.ConfigBuscador = ConsultasAvisos.BuscadorVistaAlarmasPorTrabajador(vista.Nombre, vista.Descripcion);
 

@@ -103,7 +103,7 @@ namespace Modulo_Avisos.Tests
             using (var entorno = new Entorno())
             {
                 var visor = Visor(entorno, "AlarmasFinalizadas_Recurso", 101);
-                Assert.Equal(Properties.Resources.Acciones_Apartado_InformeDeAlarmasSegpnElRecurso + " Terminal 101", visor.Titulo);
+                Assert.Equal(Properties.Resources.Acciones_Apartado_InformeDeAlarmasSegunElRecurso + " Terminal 101", visor.Titulo);
                 Assert.Contains("(a.IDOrigen = 101 OR aceptacion.IDRecursoMedio = 101 OR atencion.IDRecursoMedio = 101 OR codificacion.IDRecursoMedio = 101)", visor.Consulta);
                 Assert.Equal("FechaDisparo", visor.Config.CamposBusqueda[0].Campo);
                 Assert.DoesNotContain(visor.Config.CamposBusqueda, c => c.Campo.StartsWith("Persona") || c.Campo.StartsWith("Recurso") || c.Campo == "Origen");

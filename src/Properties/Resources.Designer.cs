@@ -179,9 +179,9 @@ namespace Modulo_Avisos.Properties {
             }
         }
         
-        internal static string Acciones_Apartado_InformeDeAlarmasSegpnElRecurso {
+        internal static string Acciones_Apartado_InformeDeAlarmasSegunElRecurso {
             get {
-                return ResourceManager.GetString("Acciones_Apartado_InformeDeAlarmasSegpnElRecurso", resourceCulture);
+                return ResourceManager.GetString("Acciones_Apartado_InformeDeAlarmasSegunElRecurso", resourceCulture);
             }
         }
         
@@ -906,27 +906,27 @@ namespace Modulo_Avisos.Properties {
             }
         }
         
-        internal static string ConsultasAvisos_IntroduzcaLaFechaDeFinDelIntervaloDeBpsquedaLa_Etc {
+        internal static string ConsultasAvisos_IntroduzcaLaFechaDeFinDelIntervaloDeBusquedaLa_Etc {
             get {
-                return ResourceManager.GetString("ConsultasAvisos_IntroduzcaLaFechaDeFinDelIntervaloDeBpsquedaLa_Etc", resourceCulture);
+                return ResourceManager.GetString("ConsultasAvisos_IntroduzcaLaFechaDeFinDelIntervaloDeBusquedaLa_Etc", resourceCulture);
             }
         }
         
-        internal static string ConsultasAvisos_IntroduzcaLaFechaDeFinDelIntervaloDeFechasParaRealizarLaBpsqueda {
+        internal static string ConsultasAvisos_IntroduzcaLaFechaDeFinDelIntervaloDeFechasParaRealizarLaBusqueda {
             get {
-                return ResourceManager.GetString("ConsultasAvisos_IntroduzcaLaFechaDeFinDelIntervaloDeFechasParaRealizarLaBpsqueda", resourceCulture);
+                return ResourceManager.GetString("ConsultasAvisos_IntroduzcaLaFechaDeFinDelIntervaloDeFechasParaRealizarLaBusqueda", resourceCulture);
             }
         }
         
-        internal static string ConsultasAvisos_IntroduzcaLaFechaDeInicioDelIntervaloDeBpsqued_Etc {
+        internal static string ConsultasAvisos_IntroduzcaLaFechaDeInicioDelIntervaloDeBusqued_Etc {
             get {
-                return ResourceManager.GetString("ConsultasAvisos_IntroduzcaLaFechaDeInicioDelIntervaloDeBpsqued_Etc", resourceCulture);
+                return ResourceManager.GetString("ConsultasAvisos_IntroduzcaLaFechaDeInicioDelIntervaloDeBusqued_Etc", resourceCulture);
             }
         }
 
-        internal static string ConsultasAvisos_IntroduzcaLaFechaDeInicioDelIntervaloDeFechasParaRealizarLaBpsqueda {
+        internal static string ConsultasAvisos_IntroduzcaLaFechaDeInicioDelIntervaloDeFechasParaRealizarLaBusqueda {
             get {
-                return ResourceManager.GetString("ConsultasAvisos_IntroduzcaLaFechaDeInicioDelIntervaloDeFechasParaRealizarLaBpsqueda", resourceCulture);
+                return ResourceManager.GetString("ConsultasAvisos_IntroduzcaLaFechaDeInicioDelIntervaloDeFechasParaRealizarLaBusqueda", resourceCulture);
             }
         }
         
@@ -954,9 +954,9 @@ namespace Modulo_Avisos.Properties {
             }
         }
         
-        internal static string ConsultasAvisos_NpmeroDeAlarmas {
+        internal static string ConsultasAvisos_NumeroDeAlarmas {
             get {
-                return ResourceManager.GetString("ConsultasAvisos_NpmeroDeAlarmas", resourceCulture);
+                return ResourceManager.GetString("ConsultasAvisos_NumeroDeAlarmas", resourceCulture);
             }
         }
         
@@ -1002,9 +1002,9 @@ namespace Modulo_Avisos.Properties {
             }
         }
         
-        internal static string ConsultasAvisos_SeleccioneElRangoDeBpsquedaParaLaFechaDeDispar_Etc {
+        internal static string ConsultasAvisos_SeleccioneElRangoDeBusquedaParaLaFechaDeDispar_Etc {
             get {
-                return ResourceManager.GetString("ConsultasAvisos_SeleccioneElRangoDeBpsquedaParaLaFechaDeDispar_Etc", resourceCulture);
+                return ResourceManager.GetString("ConsultasAvisos_SeleccioneElRangoDeBusquedaParaLaFechaDeDispar_Etc", resourceCulture);
             }
         }
         
@@ -1657,9 +1657,9 @@ namespace Modulo_Avisos.Properties {
             }
         }
         
-        internal static string FNuevoAviso_NoSeHaSeleccionadoNingpnElemento {
+        internal static string FNuevoAviso_NoSeHaSeleccionadoNingunElemento {
             get {
-                return ResourceManager.GetString("FNuevoAviso_NoSeHaSeleccionadoNingpnElemento", resourceCulture);
+                return ResourceManager.GetString("FNuevoAviso_NoSeHaSeleccionadoNingunElemento", resourceCulture);
             }
         }
         
@@ -1999,15 +1999,15 @@ namespace Modulo_Avisos.Properties {
             }
         }
         
-        internal static string Modulo_GestionAvisos_MuestraUnInformeConElNpmeroDeAlarmasQueHaAtendidoUnTrabajador {
+        internal static string Modulo_GestionAvisos_MuestraUnInformeConElNumeroDeAlarmasQueHaAtendidoUnTrabajador {
             get {
-                return ResourceManager.GetString("Modulo_GestionAvisos_MuestraUnInformeConElNpmeroDeAlarmasQueHaAtendidoUnTrabajador", resourceCulture);
+                return ResourceManager.GetString("Modulo_GestionAvisos_MuestraUnInformeConElNumeroDeAlarmasQueHaAtendidoUnTrabajador", resourceCulture);
             }
         }
         
-        internal static string Modulo_GestionAvisos_MuestraUnInformeConElNpmeroDeAlarmasQueHaGeneradoUnCliente {
+        internal static string Modulo_GestionAvisos_MuestraUnInformeConElNumeroDeAlarmasQueHaGeneradoUnCliente {
             get {
-                return ResourceManager.GetString("Modulo_GestionAvisos_MuestraUnInformeConElNpmeroDeAlarmasQueHaGeneradoUnCliente", resourceCulture);
+                return ResourceManager.GetString("Modulo_GestionAvisos_MuestraUnInformeConElNumeroDeAlarmasQueHaGeneradoUnCliente", resourceCulture);
             }
         }
         
